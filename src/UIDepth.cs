@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Sets draw order. UI objects get an overriding Canvas with that order, and other objects set it
+/// on every child Renderer.
+/// </summary>
+public class UIDepth : MonoBehaviour
+{
+    public int order;
+    public bool isUI = true;
+
+    void Start()
+    {
+        if (isUI)
+        {
+            Canvas canvas = GetComponent<Canvas>();
+            if (canvas == null)
+            {
+                canvas = gameObject.AddComponent<Canvas>();
+            }
+            canvas.overrideSorting = true;
+            canvas.sortingOrder = order;
+        }
+        else
+        {
+            Renderer[] renderers = GetComponentsInChildren<Renderer>();
+            foreach (Renderer renderer in renderers)
+            {
+                renderer.sortingOrder = order;
+            }
+        }
+    }
+}
