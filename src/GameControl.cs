@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using DG.Tweening;
-using Data;
 
 //挂载在主游戏场景中，该脚本游戏系统入口
 public class GameControl : SingletonSelf<GameControl>
@@ -282,9 +281,12 @@ public class GameControl : SingletonSelf<GameControl>
 
     public void ShowMainCoffeeAni(bool isShow)
     {
+        mainCoffeeAni.gameObject.SetActive(isShow);
+        coffeeAniCamera.gameObject.SetActive(isShow);
     }
 
     private void SetWaterColor(object value)
     {
+        metaballPlane.material.SetColor("_Color", CommonTools.HexToColor((string)value));
     }
 }

@@ -21,7 +21,7 @@ public class GameManager : SingletonClass<GameManager>
 	/// With isReset num becomes the new total, otherwise it is added. A result below zero returns
 	/// false and changes nothing, except diamonds, which are set to 0.
 	/// </summary>
-	public bool DoConsume(ItemType it, int num, bool isReset)
+	public bool DoConsume(ItemType it, int num, bool isReset = false)
 	{
 		switch (it)
 		{

@@ -14,6 +14,7 @@ public class LevelDataItem : DataItemBase
         // format orphans existing saves.
         this.saveCrownKey = string.Format("{0}{1}_", "LevelCrownCount_", data.ID);
         this.saveEnterLevelKey = string.Format("{0}{1}_", "LevelEnterLevel_", data.ID);
+        this.savePromptKey = string.Format("{0}{1}_", "LevelPromptUsed_", data.ID);
         this.crownCount = PlayerPrefsTools.GetInt(saveCrownKey, 0);
         this.IsEnterLevel = PlayerPrefsTools.GetBool(saveEnterLevelKey, false);
         // Unlock state is computed once at construction; later changes to MaxUnLockLevel reach
@@ -40,6 +41,7 @@ public class LevelDataItem : DataItemBase
     private bool isEnterLevel;
     private string saveCrownKey;
     private string saveEnterLevelKey;
+    private string savePromptKey;
     public bool IsEnterLevel
     {
         // Every assignment writes through to PlayerPrefs, even when the value is unchanged.
@@ -74,10 +76,11 @@ public class LevelDataItem : DataItemBase
     }
     public bool IsPromptFirst()
     {
-        return false;
+        return !PlayerPrefsTools.GetBool(savePromptKey, false);
     }
 
     public void PromptLvl()
     {
+        PlayerPrefsTools.SetData(savePromptKey, true);
     }
 }

@@ -162,9 +162,7 @@ public class ScoreView : UIMediator
 
         OnShowVideoReward();
 
-        // The reward group starts hidden even though its contents were just chosen; nothing in
-        // this file shows it again.
-        groupVideoRewward.SetActive(false);
+        groupVideoRewward.SetActive(true);
         MainControl.Instance.ChangeMonsterPos(MainControl.Pos.End);
 
         MainControl.Instance.ChangeScale();
@@ -337,9 +335,8 @@ public class ScoreView : UIMediator
     /// </summary>
     private void OnBtnVideoRewardClick()
     {
-        // Assumes videoRewardItem was set by OnShowVideoReward; in the all-owned gold case it
-        // keeps whatever earlier item was drawn.
-        if(videoRewardItem.Type == ItemTempType.Turntable)
+        // videoRewardItem is null in the all-owned gold case.
+        if(videoRewardItem != null && videoRewardItem.Type == ItemTempType.Turntable)
         {
             FlurryTools.m_instance.FlurryLogEvent(BuryingPointList.Video_TurnTableCount, true);
         }
@@ -379,7 +376,7 @@ public class ScoreView : UIMediator
     {
         // The wheel spin grants nothing here; it opens TurntableView and leaves the reward to that
         // view.
-        if (videoRewardItem.Type == ItemTempType.Turntable)
+        if (videoRewardItem != null && videoRewardItem.Type == ItemTempType.Turntable)
         {
             groupVideoRewward.SetActive(false);
 
@@ -407,8 +404,6 @@ public class ScoreView : UIMediator
             }
             else
             {
-                // The null check here does not cover videoRewardItem.Data.Icon in
-                // RewardBoxView.Show below.
                 if (videoRewardItem != null)
                 {
                     videoRewardItem.IsHave = true;
@@ -417,7 +412,7 @@ public class ScoreView : UIMediator
             }
 
             // The reward group is hidden only after the reward box is closed.
-            RewardBoxView.Show(videoRewardItem.Data.Icon, itemIcon, rewardGoldValue, () =>
+            RewardBoxView.Show(videoRewardItem != null ? videoRewardItem.Data.Icon : null, itemIcon, rewardGoldValue, () =>
             {
                 groupVideoRewward.SetActive(false);
             });
@@ -498,6 +493,7 @@ public class ScoreView : UIMediator
 
             // In gold mode the drawn value is an amount, not an item id.
             rewardGoldValue = poolList2[rand];
+            videoRewardItem = null;
 
             lblRewardGoldValue.text = rewardGoldValue.ToString();
 

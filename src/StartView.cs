@@ -1,5 +1,3 @@
-using Assets.Scripts.Game;
-using Assets.Scripts.UI;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,0 +1,6 @@
+/// <summary>
+/// Base of the data rows that list views hand to their items.
+/// </summary>
+public class DataItemBase
+{
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Base of the level elements (ObsBase).
+/// </summary>
+public class ObjModel : MonoBehaviour
+{
+}

@@ -1,0 +1,29 @@
+// Stand-in for NGUI's TweenColor: tweens the colour of the object's UI Graphic, else its SpriteRenderer.
+using UnityEngine;
+using UnityEngine.UI;
+
+public class TweenColor : UITweener
+{
+    public Color from = Color.white;
+    public Color to = Color.white;
+
+    protected override void Sample(float factor)
+    {
+        Color value = new Color(
+            from.r + (to.r - from.r) * factor,
+            from.g + (to.g - from.g) * factor,
+            from.b + (to.b - from.b) * factor,
+            from.a + (to.a - from.a) * factor);
+        Graphic graphic = GetComponent<Graphic>();
+        if (graphic != null)
+        {
+            graphic.color = value;
+            return;
+        }
+        SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
+        if (spriteRenderer != null)
+        {
+            spriteRenderer.color = value;
+        }
+    }
+}

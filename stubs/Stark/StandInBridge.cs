@@ -1,0 +1,130 @@
+// Stand-in for the native Stark ad network behind Stark.Library.IBridge: ads load at once and "play" instantly.
+using System;
+using UnityEngine;
+
+namespace Stark.Library
+{
+    public class StandInBridge : IBridge
+    {
+        private bool mConsent;
+
+        private Action mInterstitialLoaded;
+        private Action<string> mInterstitialLoadFailed;
+        private bool mInterstitialReady;
+        private Action mInterstitialShowed;
+        private Action mInterstitialClicked;
+        private Action mInterstitialClosed;
+
+        private Action mRewardLoaded;
+        private Action<string> mRewardLoadFailed;
+        private bool mRewardReady;
+        private Action mRewardShowed;
+        private Action mRewardClicked;
+        private Action mRewardClosed;
+        private Action mRewardRewarded;
+
+        public void Init()
+        {
+            Debug.Log("StandInBridge.Init");
+        }
+
+        public void SetStarkConsentEnable(bool enable)
+        {
+            Debug.Log("StandInBridge.SetStarkConsentEnable " + enable);
+            mConsent = enable;
+        }
+
+        public bool GetStarkConsentEnable()
+        {
+            return mConsent;
+        }
+
+        public void SetLoadInterstitialAdListener(Action onSuccess, Action<string> onFail)
+        {
+            mInterstitialLoaded = onSuccess;
+            mInterstitialLoadFailed = onFail;
+        }
+
+        public void LoadInterstitialAd()
+        {
+            mInterstitialReady = true;
+            Debug.Log("StandInBridge: interstitial ad loaded");
+            if (mInterstitialLoaded != null) mInterstitialLoaded();
+        }
+
+        public bool IsInterstitialAdReady()
+        {
+            return mInterstitialReady;
+        }
+
+        public void SetShowInterstitialAdListener(Action onAdShowed, Action onAdClicked, Action onAdClosed)
+        {
+            mInterstitialShowed = onAdShowed;
+            mInterstitialClicked = onAdClicked;
+            mInterstitialClosed = onAdClosed;
+        }
+
+        public void ShowInterstitialAd()
+        {
+            if (!mInterstitialReady)
+            {
+                Debug.Log("StandInBridge: no interstitial ad ready, nothing shown");
+                return;
+            }
+            mInterstitialReady = false;
+            Debug.Log("StandInBridge: interstitial ad shown");
+            if (mInterstitialShowed != null) mInterstitialShowed();
+            Debug.Log("StandInBridge: interstitial ad closed");
+            if (mInterstitialClosed != null) mInterstitialClosed();
+        }
+
+        public void SetLoadRewardAdListener(Action onSuccess, Action<string> onFail)
+        {
+            mRewardLoaded = onSuccess;
+            mRewardLoadFailed = onFail;
+        }
+
+        public void LoadRewardAd()
+        {
+            mRewardReady = true;
+            Debug.Log("StandInBridge: reward ad loaded");
+            if (mRewardLoaded != null) mRewardLoaded();
+        }
+
+        public bool IsRewardAdReady()
+        {
+            return mRewardReady;
+        }
+
+        public void SetShowRewardAdListener(Action onAdShowed, Action onAdClicked, Action onAdClosed, Action onAdReward)
+        {
+            mRewardShowed = onAdShowed;
+            mRewardClicked = onAdClicked;
+            mRewardClosed = onAdClosed;
+            mRewardRewarded = onAdReward;
+        }
+
+        public void ShowRewardAd()
+        {
+            if (!mRewardReady)
+            {
+                Debug.Log("StandInBridge: no reward ad ready, nothing shown");
+                return;
+            }
+            mRewardReady = false;
+            Debug.Log("StandInBridge: reward ad shown");
+            if (mRewardShowed != null) mRewardShowed();
+            Debug.Log("StandInBridge: reward ad watched, reward granted");
+            if (mRewardRewarded != null) mRewardRewarded();
+            Debug.Log("StandInBridge: reward ad closed");
+            if (mRewardClosed != null) mRewardClosed();
+        }
+
+        public void Destroy()
+        {
+            Debug.Log("StandInBridge.Destroy");
+            mInterstitialReady = false;
+            mRewardReady = false;
+        }
+    }
+}

@@ -1,0 +1,31 @@
+// Stand-in for Unity's UnityEngine.Behaviour (no Unity on this machine).
+namespace UnityEngine
+{
+    public class Behaviour : Component
+    {
+        internal bool m_Enabled = true;
+
+        public bool enabled
+        {
+            get { return m_Enabled; }
+            set
+            {
+                if (m_Enabled == value)
+                {
+                    return;
+                }
+                m_Enabled = value;
+                OnEnabledChanged();
+            }
+        }
+
+        public bool isActiveAndEnabled
+        {
+            get { return m_Enabled && !ReferenceEquals(m_GameObject, null) && m_GameObject.activeInHierarchy; }
+        }
+
+        internal virtual void OnEnabledChanged()
+        {
+        }
+    }
+}

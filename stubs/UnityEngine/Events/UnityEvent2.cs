@@ -1,0 +1,24 @@
+// Stand-in for Unity's UnityEngine.Events.UnityEvent<T0, T1> (no Unity on this machine).
+namespace UnityEngine.Events
+{
+    public class UnityEvent<T0, T1> : UnityEventBase
+    {
+        public void AddListener(UnityAction<T0, T1> call)
+        {
+            AddCall(call);
+        }
+
+        public void RemoveListener(UnityAction<T0, T1> call)
+        {
+            RemoveCall(call);
+        }
+
+        public void Invoke(T0 arg0, T1 arg1)
+        {
+            foreach (UnityAction<T0, T1> call in Calls())
+            {
+                call(arg0, arg1);
+            }
+        }
+    }
+}

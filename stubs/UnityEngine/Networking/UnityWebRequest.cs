@@ -1,0 +1,117 @@
+// Stand-in for Unity's UnityEngine.Networking.UnityWebRequest (no Unity on this machine): a real HttpClient GET, run in the background.
+using System;
+using System.Net.Http;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace UnityEngine.Networking
+{
+    public class UnityWebRequest : IDisposable
+    {
+        private static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+
+        private readonly object m_Lock = new object();
+        private readonly CancellationTokenSource m_Cancel = new CancellationTokenSource();
+        private UnityWebRequestAsyncOperation m_Operation;
+        private bool m_Done;
+        private bool m_NetworkError;
+        private bool m_HttpError;
+        private string m_Error;
+        private long m_ResponseCode;
+
+        public UnityWebRequest(string url)
+        {
+            this.url = url;
+            downloadHandler = new DownloadHandler();
+        }
+
+        public string url { get; set; }
+
+        public DownloadHandler downloadHandler { get; set; }
+
+        public static UnityWebRequest Get(string uri)
+        {
+            return new UnityWebRequest(uri);
+        }
+
+        public bool isDone
+        {
+            get { lock (m_Lock) { return m_Done; } }
+        }
+
+        public bool isNetworkError
+        {
+            get { lock (m_Lock) { return m_NetworkError; } }
+        }
+
+        public bool isHttpError
+        {
+            get { lock (m_Lock) { return m_HttpError; } }
+        }
+
+        public string error
+        {
+            get { lock (m_Lock) { return m_Error; } }
+        }
+
+        public long responseCode
+        {
+            get { lock (m_Lock) { return m_ResponseCode; } }
+        }
+
+        // Starts the request once; the returned operation's isDone flips when it has finished (or failed).
+        public UnityWebRequestAsyncOperation SendWebRequest()
+        {
+            if (m_Operation == null)
+            {
+                m_Operation = new UnityWebRequestAsyncOperation(this);
+                Task.Run(Run);
+            }
+            return m_Operation;
+        }
+
+        private async Task Run()
+        {
+            long code = 0;
+            string body = null;
+            string error = null;
+            bool network = false, http = false;
+            try
+            {
+                using (HttpResponseMessage response = await s_Client.GetAsync(url, m_Cancel.Token).ConfigureAwait(false))
+                {
+                    code = (long)response.StatusCode;
+                    body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
+                    if (!response.IsSuccessStatusCode)
+                    {
+                        http = true;
+                        error = "HTTP/1.1 " + code + " " + response.ReasonPhrase;
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                network = true;
+                error = e is TaskCanceledException && !m_Cancel.IsCancellationRequested ? "Request timeout" : e.Message;
+            }
+            lock (m_Lock)
+            {
+                m_ResponseCode = code;
+                m_NetworkError = network;
+                m_HttpError = http;
+                m_Error = error;
+                if (downloadHandler != null)
+                {
+                    downloadHandler.text = body;
+                }
+                m_Done = true;
+            }
+        }
+
+        // Aborts a request still running.
+        public void Dispose()
+        {
+            m_Cancel.Cancel();
+        }
+    }
+}

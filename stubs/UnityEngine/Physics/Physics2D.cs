@@ -1,0 +1,535 @@
+// Stand-in for Unity's UnityEngine.Physics2D (no Unity on this machine): a minimal step, not a physics engine.
+using System;
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+
+namespace UnityEngine
+{
+    public static class Physics2D
+    {
+        // Contacts closer than this count as touching.
+        private const float Skin = 0.01f;
+        // Overlap deeper than this blocks a move.
+        private const float Penetration = 1e-4f;
+        private const int IgnoreRaycastLayer = 2;
+
+        public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
+
+        private static List<Contact> s_Contacts = new List<Contact>();
+
+        public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction, float distance = float.PositiveInfinity)
+        {
+            List<RaycastHit2D> hits = new List<RaycastHit2D>();
+            float len = direction.magnitude;
+            if (len < 1e-12f || distance < 0f)
+            {
+                return hits.ToArray();
+            }
+            float dx = direction.x / len, dy = direction.y / len;
+            List<int> order = new List<int>();
+            foreach (Entry e in LiveColliders())
+            {
+                if (e.collider.gameObject.layer == IgnoreRaycastLayer)
+                {
+                    continue;
+                }
+                float d = e.shape.Raycast(origin.x, origin.y, dx, dy, distance);
+                if (d >= 0f)
+                {
+                    order.Add(hits.Count);
+                    hits.Add(new RaycastHit2D(e.collider, new Vector2(origin.x + dx * d, origin.y + dy * d), d));
+                }
+            }
+            // Nearest first, ties in scene order.
+            order.Sort((p, q) =>
+            {
+                int c = hits[p].distance.CompareTo(hits[q].distance);
+                return c != 0 ? c : p.CompareTo(q);
+            });
+            RaycastHit2D[] result = new RaycastHit2D[order.Count];
+            for (int i = 0; i < order.Count; i++)
+            {
+                result[i] = hits[order[i]];
+            }
+            return result;
+        }
+
+        // Host hook (called by Engine.Step): moves dynamic bodies, then sends contact messages.
+        internal static void Simulate(float dt)
+        {
+            List<Entry> colliders = LiveColliders();
+            Dictionary<Rigidbody2D, List<Entry>> byBody = new Dictionary<Rigidbody2D, List<Entry>>(ReferenceEqualityComparer.Instance);
+            Grid solids = new Grid();
+            foreach (Entry e in colliders)
+            {
+                if (e.hasBody)
+                {
+                    List<Entry> list;
+                    if (!byBody.TryGetValue(e.body, out list))
+                    {
+                        list = new List<Entry>();
+                        byBody.Add(e.body, list);
+                    }
+                    list.Add(e);
+                }
+                if (!e.trigger)
+                {
+                    solids.Insert(e);
+                }
+            }
+            foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
+            {
+                if (body.bodyType != RigidbodyType2D.Dynamic || !body.simulated)
+                {
+                    body.m_Force = Vector2.zero;
+                    continue;
+                }
+                Vector2 v = body.velocity;
+                v = v + gravity * (body.gravityScale * dt);
+                v = v + body.m_Force * (dt / (body.mass > 1e-4f ? body.mass : 1e-4f));
+                body.m_Force = Vector2.zero;
+                if (body.drag > 0f)
+                {
+                    v = v * (1f / (1f + dt * body.drag));
+                }
+                body.velocity = v;
+                Vector2 delta = v * dt;
+                if (delta.x == 0f && delta.y == 0f)
+                {
+                    continue;
+                }
+                List<Entry> own;
+                byBody.TryGetValue(body, out own);
+                float fraction = own == null ? 1f : AllowedFraction(body, own, delta, solids);
+                if (fraction < 1f)
+                {
+                    body.velocity = Vector2.zero;
+                    delta = delta * fraction;
+                }
+                if (delta.x == 0f && delta.y == 0f)
+                {
+                    continue;
+                }
+                body.transform.position = body.transform.position + new Vector3(delta.x, delta.y, 0f);
+                if (own != null)
+                {
+                    foreach (Entry e in own)
+                    {
+                        if (!e.trigger)
+                        {
+                            solids.Remove(e);
+                        }
+                        e.shape = e.shape.Moved(delta.x, delta.y);
+                        if (!e.trigger)
+                        {
+                            solids.Insert(e);
+                        }
+                    }
+                }
+            }
+            UpdateContacts(colliders);
+        }
+
+        // 1 when the whole move is free, else the largest free part of it (bisection), so the body comes to rest touching.
+        private static float AllowedFraction(Rigidbody2D body, List<Entry> own, Vector2 delta, Grid solids)
+        {
+            List<Shape2D> pairsOwn = new List<Shape2D>();
+            List<Shape2D> pairsOther = new List<Shape2D>();
+            List<Entry> near = new List<Entry>();
+            foreach (Entry e in own)
+            {
+                if (e.trigger)
+                {
+                    continue;
+                }
+                Shape2D s = e.shape;
+                Shape2D moved = s.Moved(delta.x, delta.y);
+                solids.Query(Math.Min(s.minX, moved.minX) - Skin, Math.Min(s.minY, moved.minY) - Skin,
+                    Math.Max(s.maxX, moved.maxX) + Skin, Math.Max(s.maxY, moved.maxY) + Skin, near);
+                foreach (Entry o in near)
+                {
+                    // Pairs already overlapping before the move are left alone, so a stuck body can get free.
+                    if (!ReferenceEquals(o.body, body) && Shape2D.Separation(s, o.shape) >= -Penetration)
+                    {
+                        pairsOwn.Add(s);
+                        pairsOther.Add(o.shape);
+                    }
+                }
+            }
+            if (!Blocked(pairsOwn, pairsOther, delta.x, delta.y))
+            {
+                return 1f;
+            }
+            float lo = 0f, hi = 1f;
+            for (int i = 0; i < 12; i++)
+            {
+                float mid = (lo + hi) * 0.5f;
+                if (Blocked(pairsOwn, pairsOther, delta.x * mid, delta.y * mid))
+                {
+                    hi = mid;
+                }
+                else
+                {
+                    lo = mid;
+                }
+            }
+            return lo;
+        }
+
+        private static bool Blocked(List<Shape2D> own, List<Shape2D> other, float dx, float dy)
+        {
+            for (int i = 0; i < own.Count; i++)
+            {
+                Shape2D moved = own[i].Moved(dx, dy);
+                if (moved.BoundsNear(other[i], 0f) && Shape2D.Separation(moved, other[i]) < -Penetration)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        private static void UpdateContacts(List<Entry> colliders)
+        {
+            // Sweep along x to find candidate pairs, then keep scene order for the messages.
+            List<Entry> sorted = new List<Entry>(colliders);
+            sorted.Sort((p, q) =>
+            {
+                int c = p.shape.minX.CompareTo(q.shape.minX);
+                return c != 0 ? c : p.index.CompareTo(q.index);
+            });
+            List<Contact> now = new List<Contact>();
+            HashSet<Contact> nowSet = new HashSet<Contact>();
+            for (int i = 0; i < sorted.Count; i++)
+            {
+                Entry p = sorted[i];
+                for (int j = i + 1; j < sorted.Count && sorted[j].shape.minX <= p.shape.maxX + Skin; j++)
+                {
+                    Entry q = sorted[j];
+                    Entry a = p.index < q.index ? p : q;
+                    Entry b = p.index < q.index ? q : p;
+                    if (!a.hasBody && !b.hasBody)
+                    {
+                        continue;
+                    }
+                    if (a.hasBody && ReferenceEquals(a.body, b.body))
+                    {
+                        continue;
+                    }
+                    bool trigger = a.trigger || b.trigger;
+                    // As Unity: solid contacts need a dynamic body on one side (kinematic/static pairs do not collide).
+                    if (!trigger && !a.dynamic && !b.dynamic)
+                    {
+                        continue;
+                    }
+                    if (!a.shape.BoundsNear(b.shape, Skin) || Shape2D.Separation(a.shape, b.shape) > Skin)
+                    {
+                        continue;
+                    }
+                    Contact c = new Contact(a, b, trigger);
+                    if (nowSet.Add(c))
+                    {
+                        now.Add(c);
+                    }
+                }
+            }
+            now.Sort((p, q) =>
+            {
+                int c = p.firstIndex.CompareTo(q.firstIndex);
+                return c != 0 ? c : p.secondIndex.CompareTo(q.secondIndex);
+            });
+            List<Contact> ended = new List<Contact>();
+            HashSet<Contact> before = new HashSet<Contact>(s_Contacts);
+            foreach (Contact c in s_Contacts)
+            {
+                if (!nowSet.Contains(c))
+                {
+                    ended.Add(c);
+                }
+            }
+            List<Contact> current = new List<Contact>();
+            List<Contact> started = new List<Contact>();
+            foreach (Contact c in now)
+            {
+                Contact kept;
+                if (before.TryGetValue(c, out kept))
+                {
+                    current.Add(kept);
+                }
+                else
+                {
+                    current.Add(c);
+                    started.Add(c);
+                }
+            }
+            s_Contacts = current;
+            foreach (Contact c in ended)
+            {
+                c.Send(false);
+            }
+            foreach (Contact c in started)
+            {
+                c.Send(true);
+            }
+        }
+
+        // Enabled colliders on active objects, with their body and world shape; colliders of non-simulated bodies are left out.
+        private static List<Entry> LiveColliders()
+        {
+            List<Entry> list = new List<Entry>();
+            foreach (Collider2D c in Object.FindObjectsOfType<Collider2D>())
+            {
+                if (!c.enabled)
+                {
+                    continue;
+                }
+                Rigidbody2D body = c.attachedRigidbody;
+                bool hasBody = body != null;
+                if (hasBody && !body.simulated)
+                {
+                    continue;
+                }
+                Entry e = new Entry();
+                e.collider = c;
+                e.body = hasBody ? body : null;
+                e.hasBody = hasBody;
+                e.dynamic = hasBody && body.bodyType == RigidbodyType2D.Dynamic;
+                e.trigger = c.isTrigger;
+                e.shape = c.WorldShape();
+                e.index = list.Count;
+                list.Add(e);
+            }
+            return list;
+        }
+
+        private sealed class Entry
+        {
+            public Collider2D collider;
+            public Rigidbody2D body;
+            public bool hasBody;
+            public bool dynamic;
+            public bool trigger;
+            public Shape2D shape;
+            public int index;
+            // Grid bookkeeping.
+            public int stamp;
+            public bool big;
+            public int ix0, iy0, ix1, iy1;
+        }
+
+        // Uniform grid over the solid colliders for the move queries.
+        private sealed class Grid
+        {
+            private const float Cell = 0.5f;
+            private const int MaxCells = 256;
+            private readonly Dictionary<long, List<Entry>> m_Cells = new Dictionary<long, List<Entry>>();
+            private readonly List<Entry> m_Big = new List<Entry>();
+            private int m_Stamp;
+
+            public void Insert(Entry e)
+            {
+                Range(e.shape.minX, e.shape.minY, e.shape.maxX, e.shape.maxY, out e.ix0, out e.iy0, out e.ix1, out e.iy1);
+                e.big = (long)(e.ix1 - e.ix0 + 1) * (e.iy1 - e.iy0 + 1) > MaxCells;
+                if (e.big)
+                {
+                    m_Big.Add(e);
+                    return;
+                }
+                for (int x = e.ix0; x <= e.ix1; x++)
+                {
+                    for (int y = e.iy0; y <= e.iy1; y++)
+                    {
+                        List<Entry> cell;
+                        long key = Key(x, y);
+                        if (!m_Cells.TryGetValue(key, out cell))
+                        {
+                            cell = new List<Entry>();
+                            m_Cells.Add(key, cell);
+                        }
+                        cell.Add(e);
+                    }
+                }
+            }
+
+            public void Remove(Entry e)
+            {
+                if (e.big)
+                {
+                    m_Big.Remove(e);
+                    return;
+                }
+                for (int x = e.ix0; x <= e.ix1; x++)
+                {
+                    for (int y = e.iy0; y <= e.iy1; y++)
+                    {
+                        List<Entry> cell;
+                        if (m_Cells.TryGetValue(Key(x, y), out cell))
+                        {
+                            cell.Remove(e);
+                        }
+                    }
+                }
+            }
+
+            public void Query(float minX, float minY, float maxX, float maxY, List<Entry> result)
+            {
+                result.Clear();
+                m_Stamp++;
+                foreach (Entry e in m_Big)
+                {
+                    e.stamp = m_Stamp;
+                    result.Add(e);
+                }
+                int ix0, iy0, ix1, iy1;
+                Range(minX, minY, maxX, maxY, out ix0, out iy0, out ix1, out iy1);
+                if ((long)(ix1 - ix0 + 1) * (iy1 - iy0 + 1) > MaxCells * 4)
+                {
+                    foreach (List<Entry> cell in m_Cells.Values)
+                    {
+                        Collect(cell, result);
+                    }
+                    return;
+                }
+                for (int x = ix0; x <= ix1; x++)
+                {
+                    for (int y = iy0; y <= iy1; y++)
+                    {
+                        List<Entry> cell;
+                        if (m_Cells.TryGetValue(Key(x, y), out cell))
+                        {
+                            Collect(cell, result);
+                        }
+                    }
+                }
+            }
+
+            private void Collect(List<Entry> cell, List<Entry> result)
+            {
+                foreach (Entry e in cell)
+                {
+                    if (e.stamp != m_Stamp)
+                    {
+                        e.stamp = m_Stamp;
+                        result.Add(e);
+                    }
+                }
+            }
+
+            private static void Range(float minX, float minY, float maxX, float maxY, out int ix0, out int iy0, out int ix1, out int iy1)
+            {
+                ix0 = Index(minX);
+                iy0 = Index(minY);
+                ix1 = Math.Max(ix0, Index(maxX));
+                iy1 = Math.Max(iy0, Index(maxY));
+            }
+
+            private static int Index(float v)
+            {
+                double d = Math.Floor(v / Cell);
+                return (int)Math.Max(-1e9, Math.Min(1e9, double.IsNaN(d) ? 0 : d));
+            }
+
+            private static long Key(int x, int y)
+            {
+                return ((long)x << 32) ^ (uint)y;
+            }
+        }
+
+        private sealed class Side
+        {
+            public Collider2D collider;
+            public GameObject colliderObject;
+            public Transform colliderTransform;
+            public GameObject bodyObject;
+
+            public Side(Entry e)
+            {
+                collider = e.collider;
+                colliderObject = e.collider.gameObject;
+                colliderTransform = e.collider.transform;
+                bodyObject = e.hasBody ? e.body.gameObject : null;
+            }
+        }
+
+        private sealed class Contact : IEquatable<Contact>
+        {
+            private readonly Side m_A;
+            private readonly Side m_B;
+            private readonly bool m_Trigger;
+
+            public readonly int firstIndex;
+            public readonly int secondIndex;
+
+            public Contact(Entry a, Entry b, bool trigger)
+            {
+                m_A = new Side(a);
+                m_B = new Side(b);
+                m_Trigger = trigger;
+                firstIndex = a.index;
+                secondIndex = b.index;
+            }
+
+            public void Send(bool enter)
+            {
+                if (m_Trigger)
+                {
+                    string name = enter ? "OnTriggerEnter2D" : "OnTriggerExit2D";
+                    Deliver(m_A, name, m_B.collider);
+                    Deliver(m_B, name, m_A.collider);
+                }
+                else
+                {
+                    string name = enter ? "OnCollisionEnter2D" : "OnCollisionExit2D";
+                    Deliver(m_A, name, new Collision2D(m_B.collider, m_B.colliderObject, m_B.colliderTransform, m_A.collider));
+                    Deliver(m_B, name, new Collision2D(m_A.collider, m_A.colliderObject, m_A.colliderTransform, m_B.collider));
+                }
+            }
+
+            private static void Deliver(Side side, string name, object arg)
+            {
+                DeliverTo(side.colliderObject, name, arg);
+                if (side.bodyObject != null && !ReferenceEquals(side.bodyObject, side.colliderObject))
+                {
+                    DeliverTo(side.bodyObject, name, arg);
+                }
+            }
+
+            private static void DeliverTo(GameObject target, string name, object arg)
+            {
+                if (target == null || !target.activeInHierarchy)
+                {
+                    return;
+                }
+                try
+                {
+                    target.SendMessage(name, arg);
+                }
+                catch (Exception e)
+                {
+                    // As Unity: an exception in a callback is logged and the step goes on.
+                    Debug.LogError(e);
+                }
+            }
+
+            public bool Equals(Contact other)
+            {
+                if (other == null || m_Trigger != other.m_Trigger)
+                {
+                    return false;
+                }
+                return (ReferenceEquals(m_A.collider, other.m_A.collider) && ReferenceEquals(m_B.collider, other.m_B.collider))
+                    || (ReferenceEquals(m_A.collider, other.m_B.collider) && ReferenceEquals(m_B.collider, other.m_A.collider));
+            }
+
+            public override bool Equals(object obj)
+            {
+                return Equals(obj as Contact);
+            }
+
+            public override int GetHashCode()
+            {
+                return RuntimeHelpers.GetHashCode(m_A.collider) ^ RuntimeHelpers.GetHashCode(m_B.collider) ^ (m_Trigger ? 1 : 0);
+            }
+        }
+    }
+}

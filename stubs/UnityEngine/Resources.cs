@@ -1,0 +1,258 @@
+// Stand-in for Unity's UnityEngine.Resources (no Unity on this machine): reads <Application.dataPath>/Resources/.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        private sealed class Entry
+        {
+            public DateTime stamp;
+            public Object asset;
+        }
+
+        private static readonly Dictionary<string, Entry> s_Cache = new Dictionary<string, Entry>();
+        private static readonly string[] TextExtensions = { ".json", ".txt", ".bytes" };
+        private static readonly string[] ImageExtensions = { ".png", ".jpg" };
+        private static readonly string[] AudioExtensions = { ".wav" };
+        private static readonly string[] PrefabExtensions = { ".json" };
+        private static readonly string[] AnyExtensions = { ".json", ".txt", ".bytes", ".png", ".jpg", ".wav" };
+
+        private static string Root
+        {
+            get { return Path.Combine(Application.dataPath, "Resources"); }
+        }
+
+        public static T Load<T>(string path) where T : Object
+        {
+            return Load(path, typeof(T)) as T;
+        }
+
+        public static Object Load(string path)
+        {
+            return Load(path, typeof(Object));
+        }
+
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (string.IsNullOrEmpty(path))
+            {
+                return null;
+            }
+            Type type = systemTypeInstance ?? typeof(Object);
+            if (type == typeof(TextAsset))
+            {
+                return LoadFile(FindFile(path, TextExtensions), "text");
+            }
+            if (type == typeof(Sprite))
+            {
+                return LoadFile(FindFile(path, ImageExtensions), "sprite");
+            }
+            if (type == typeof(Texture) || type == typeof(Texture2D))
+            {
+                return LoadFile(FindFile(path, ImageExtensions), "texture");
+            }
+            if (type == typeof(AudioClip))
+            {
+                return LoadFile(FindFile(path, AudioExtensions), "audio");
+            }
+            if (type == typeof(GameObject) || typeof(Component).IsAssignableFrom(type))
+            {
+                GameObject prefab = LoadFile(FindFile(path, PrefabExtensions), "prefab") as GameObject;
+                if (ReferenceEquals(prefab, null) || type == typeof(GameObject))
+                {
+                    return prefab;
+                }
+                return prefab.GetComponent(type);
+            }
+            if (type == typeof(Object))
+            {
+                string file = FindFile(path, AnyExtensions);
+                if (file == null)
+                {
+                    return null;
+                }
+                switch (Path.GetExtension(file).ToLowerInvariant())
+                {
+                    case ".png":
+                    case ".jpg":
+                        return LoadFile(file, "sprite");
+                    case ".wav":
+                        return LoadFile(file, "audio");
+                    case ".json":
+                        return LoadFile(file, PrefabLoader.LooksLikePrefab(file) ? "prefab" : "text");
+                    default:
+                        return LoadFile(file, "text");
+                }
+            }
+            return null;
+        }
+
+        // Every asset of type T in the folder and its subfolders, ordered by path.
+        public static T[] LoadAll<T>(string path) where T : Object
+        {
+            List<T> found = new List<T>();
+            string dir = FindPath(Root, (path ?? "").Trim('/'), null);
+            if (dir == null || !Directory.Exists(dir))
+            {
+                return found.ToArray();
+            }
+            List<string> files = new List<string>(Directory.GetFiles(dir, "*", SearchOption.AllDirectories));
+            files.Sort(StringComparer.Ordinal);
+            HashSet<string> seen = new HashSet<string>();
+            string root = Root;
+            foreach (string file in files)
+            {
+                if (Array.IndexOf(AnyExtensions, Path.GetExtension(file).ToLowerInvariant()) < 0)
+                {
+                    continue;
+                }
+                string relative = Path.GetRelativePath(root, file).Replace('\\', '/');
+                relative = relative.Substring(0, relative.Length - Path.GetExtension(file).Length);
+                if (seen.Add(relative))
+                {
+                    T asset = Load(relative, typeof(T)) as T;
+                    if (asset != null)
+                    {
+                        found.Add(asset);
+                    }
+                }
+            }
+            return found.ToArray();
+        }
+
+        public static ResourceRequest LoadAsync<T>(string path) where T : Object
+        {
+            return new ResourceRequest(path, typeof(T));
+        }
+
+        public static ResourceRequest LoadAsync(string path, Type type)
+        {
+            return new ResourceRequest(path, type);
+        }
+
+        // The file for a Resources path with one of the extensions; names match case-insensitively as in Unity.
+        private static string FindFile(string path, string[] extensions)
+        {
+            string relative = path.Replace('\\', '/').Trim('/');
+            foreach (string ext in extensions)
+            {
+                string file = FindPath(Root, relative, ext);
+                if (file != null && File.Exists(file))
+                {
+                    return file;
+                }
+            }
+            return null;
+        }
+
+        private static string FindPath(string root, string relative, string ext)
+        {
+            string exact = Path.Combine(root, relative + ext);
+            if (File.Exists(exact) || (ext == null && Directory.Exists(exact)))
+            {
+                return exact;
+            }
+            string current = root;
+            string[] parts = relative.Split('/');
+            for (int i = 0; i < parts.Length; i++)
+            {
+                string wanted = i == parts.Length - 1 ? parts[i] + ext : parts[i];
+                if (!Directory.Exists(current))
+                {
+                    return null;
+                }
+                string match = null;
+                foreach (string entry in Directory.EnumerateFileSystemEntries(current))
+                {
+                    if (string.Equals(Path.GetFileName(entry), wanted, StringComparison.OrdinalIgnoreCase))
+                    {
+                        match = entry;
+                        break;
+                    }
+                }
+                if (match == null)
+                {
+                    return null;
+                }
+                current = match;
+            }
+            return current;
+        }
+
+        private static Object LoadFile(string file, string kind)
+        {
+            if (file == null)
+            {
+                return null;
+            }
+            string key = kind + "|" + file;
+            DateTime stamp = File.GetLastWriteTimeUtc(file);
+            Entry entry;
+            if (s_Cache.TryGetValue(key, out entry) && entry.stamp == stamp)
+            {
+                return entry.asset;
+            }
+            string name = Path.GetFileNameWithoutExtension(file);
+            Object asset = null;
+            try
+            {
+                switch (kind)
+                {
+                    case "text":
+                        asset = new TextAsset(File.ReadAllText(file));
+                        asset.name = name;
+                        break;
+                    case "sprite":
+                        asset = new Sprite(name);
+                        break;
+                    case "texture":
+                        asset = LoadTexture(file, name);
+                        break;
+                    case "audio":
+                        asset = new AudioClip(name, AudioClip.WavLength(file));
+                        break;
+                    case "prefab":
+                        asset = PrefabLoader.Load(file, root =>
+                        {
+                            s_Cache[key] = new Entry { stamp = stamp, asset = root };
+                        });
+                        break;
+                }
+            }
+            catch (Exception e)
+            {
+                if (e is JsonException || e is IOException)
+                {
+                    Debug.LogError("Resources: cannot load " + file + ": " + e.Message);
+                    s_Cache.Remove(key);
+                    return null;
+                }
+                throw;
+            }
+            s_Cache[key] = new Entry { stamp = stamp, asset = asset };
+            return asset;
+        }
+
+        // Size from the PNG header; 0 x 0 otherwise.
+        private static Texture2D LoadTexture(string file, string name)
+        {
+            int w = 0, h = 0;
+            byte[] head = new byte[24];
+            using (FileStream s = File.OpenRead(file))
+            {
+                if (s.Read(head, 0, 24) == 24 && head[1] == 'P' && head[2] == 'N' && head[3] == 'G')
+                {
+                    w = (head[16] << 24) | (head[17] << 16) | (head[18] << 8) | head[19];
+                    h = (head[20] << 24) | (head[21] << 16) | (head[22] << 8) | head[23];
+                }
+            }
+            Texture2D t = new Texture2D(w, h);
+            t.name = name;
+            return t;
+        }
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in for Unity's UnityEngine.Texture (no Unity on this machine).
+namespace UnityEngine
+{
+    public class Texture : Object
+    {
+        internal int m_Width;
+        internal int m_Height;
+
+        public int width
+        {
+            get { return m_Width; }
+        }
+
+        public int height
+        {
+            get { return m_Height; }
+        }
+    }
+}
