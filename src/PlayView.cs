@@ -150,8 +150,7 @@ public class PlayView : UIMediator
             StartPrompt();
             SingletonClass<DataModuleManager>.Instance.GetDataModule<LevelDataModule>().GetSelectLevelData().PromptLvl();
         }
-        // The ad check runs even after a free hint, so a ready ad is still shown on that click.
-        if (SDKManager.Instance.IsRewardAdReady(true))
+        else if (SDKManager.Instance.IsRewardAdReady(true))
         {
             SDKManager.Instance.ShowRewardAd();
         }

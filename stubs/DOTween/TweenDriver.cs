@@ -1,5 +1,4 @@
 // Stand-in for DOTween's tween engine: a hidden per-object MonoBehaviour that advances one tween each frame.
-using System;
 using UnityEngine;
 
 namespace DG.Tweening
@@ -62,8 +61,6 @@ namespace DG.Tweening
 
     internal sealed class MoveTweenDriver : TweenDriver
     {
-        internal bool snapping;
-
         protected override Vector3 Read(Transform t)
         {
             return t.position;
@@ -71,9 +68,7 @@ namespace DG.Tweening
 
         protected override void Write(Transform t, Vector3 value)
         {
-            t.position = snapping
-                ? new Vector3((float)Math.Round(value.x), (float)Math.Round(value.y), (float)Math.Round(value.z))
-                : value;
+            t.position = value;
         }
     }
 

@@ -21,7 +21,6 @@ public abstract class UITweener : MonoBehaviour
         }
     }
 
-    /// <summary>Puts the factor at the start of the current direction and applies it.</summary>
     public void ResetToBeginning()
     {
         mFactor = mDirection == Direction.Reverse ? 1f : 0f;
@@ -44,6 +43,5 @@ public abstract class UITweener : MonoBehaviour
         enabled = true;
     }
 
-    /// <summary>Applies the tween at factor (0..1).</summary>
     protected abstract void Sample(float factor);
 }

@@ -9,17 +9,13 @@ namespace Stark.Library
         private bool mConsent;
 
         private Action mInterstitialLoaded;
-        private Action<string> mInterstitialLoadFailed;
         private bool mInterstitialReady;
         private Action mInterstitialShowed;
-        private Action mInterstitialClicked;
         private Action mInterstitialClosed;
 
         private Action mRewardLoaded;
-        private Action<string> mRewardLoadFailed;
         private bool mRewardReady;
         private Action mRewardShowed;
-        private Action mRewardClicked;
         private Action mRewardClosed;
         private Action mRewardRewarded;
 
@@ -42,7 +38,6 @@ namespace Stark.Library
         public void SetLoadInterstitialAdListener(Action onSuccess, Action<string> onFail)
         {
             mInterstitialLoaded = onSuccess;
-            mInterstitialLoadFailed = onFail;
         }
 
         public void LoadInterstitialAd()
@@ -60,7 +55,6 @@ namespace Stark.Library
         public void SetShowInterstitialAdListener(Action onAdShowed, Action onAdClicked, Action onAdClosed)
         {
             mInterstitialShowed = onAdShowed;
-            mInterstitialClicked = onAdClicked;
             mInterstitialClosed = onAdClosed;
         }
 
@@ -81,7 +75,6 @@ namespace Stark.Library
         public void SetLoadRewardAdListener(Action onSuccess, Action<string> onFail)
         {
             mRewardLoaded = onSuccess;
-            mRewardLoadFailed = onFail;
         }
 
         public void LoadRewardAd()
@@ -99,7 +92,6 @@ namespace Stark.Library
         public void SetShowRewardAdListener(Action onAdShowed, Action onAdClicked, Action onAdClosed, Action onAdReward)
         {
             mRewardShowed = onAdShowed;
-            mRewardClicked = onAdClicked;
             mRewardClosed = onAdClosed;
             mRewardRewarded = onAdReward;
         }

@@ -8,7 +8,7 @@ namespace Stark.Library
     {
         private static IBridge sBridge = new StandInBridge();
 
-        /// <summary>Host hook: the ad network behind the manager (default: StandInBridge).</summary>
+        // Host hook: the ad network behind the manager.
         public static IBridge Bridge
         {
             get { return sBridge; }

@@ -13,9 +13,7 @@ namespace SuperScrollView
             new Dictionary<string, List<LoopListViewItem2>>();
         private readonly Dictionary<string, Transform> mTemplates = new Dictionary<string, Transform>();
 
-        /// <summary>Asks onGetItemByIndex for rows 0..itemTotalCount-1 and keeps them under "Content".</summary>
-        public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex,
-            object initParam = null)
+        public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex)
         {
             for (int i = 0; i < mShownItems.Count; i++)
             {
@@ -29,7 +27,6 @@ namespace SuperScrollView
             }
         }
 
-        /// <summary>A copy of the inactive template descendant called itemName, or a released copy of it.</summary>
         public LoopListViewItem2 NewListViewItem(string itemName)
         {
             List<LoopListViewItem2> pool;
@@ -65,7 +62,6 @@ namespace SuperScrollView
             return item;
         }
 
-        /// <summary>Asks the callback again for every shown row; the old row is released for reuse first.</summary>
         public void RefreshAllShownItem()
         {
             if (mOnGetItemByIndex == null)

@@ -5,10 +5,9 @@ namespace SuperScrollView
 {
     public class LoopListViewItem2 : MonoBehaviour
     {
-        /// <summary>Set by the game once it has initialised this (pooled) row.</summary>
         public bool IsInitHandlerCalled { get; set; }
 
-        /// <summary>Name of the template this row was copied from (its pool).</summary>
+        // The template it was copied from (its pool).
         public string ItemPrefabName { get; internal set; }
     }
 }

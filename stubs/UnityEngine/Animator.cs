@@ -1,23 +1,15 @@
-// Stand-in for Unity's UnityEngine.Animator (no Unity on this machine): records the played state and keeps parameters.
+// Stand-in for Unity's UnityEngine.Animator (no Unity on this machine): keeps parameters; Play does nothing.
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public class Animator : Behaviour
     {
-        private string m_State;
         private List<string> m_ParamNames = new List<string>();
         private List<int> m_ParamValues = new List<int>();
 
-        // Host hook: the state name last passed to Play (null before any).
-        public string currentStateName
-        {
-            get { return m_State; }
-        }
-
         public void Play(string stateName)
         {
-            m_State = stateName;
         }
 
         public void SetBool(string name, bool value)
@@ -33,11 +25,6 @@ namespace UnityEngine
         public void SetInteger(string name, int value)
         {
             Set(name, value);
-        }
-
-        public int GetInteger(string name)
-        {
-            return Get(name);
         }
 
         private void Set(string name, int value)

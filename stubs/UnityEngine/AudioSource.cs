@@ -14,7 +14,6 @@ namespace UnityEngine
 
         public bool mute { get; set; }
 
-        // True after Play until Stop, or until the clip's length has passed when not looping.
         public bool isPlaying
         {
             get

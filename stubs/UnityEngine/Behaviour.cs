@@ -19,11 +19,6 @@ namespace UnityEngine
             }
         }
 
-        public bool isActiveAndEnabled
-        {
-            get { return m_Enabled && !ReferenceEquals(m_GameObject, null) && m_GameObject.activeInHierarchy; }
-        }
-
         internal virtual void OnEnabledChanged()
         {
         }

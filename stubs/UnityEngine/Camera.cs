@@ -3,12 +3,9 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public bool orthographic { get; set; } = true;
-
         // Half the view height in world units.
         public float orthographicSize { get; set; } = 5f;
 
-        // The first enabled camera tagged "MainCamera" in the scene.
         public static Camera main
         {
             get

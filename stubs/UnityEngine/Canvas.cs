@@ -4,7 +4,7 @@ namespace UnityEngine
     public class Canvas : Behaviour
     {
         // Null means a screen-overlay canvas.
-        public Camera worldCamera { get; set; }
+        public Camera worldCamera { get; }
 
         public bool overrideSorting { get; set; }
 

@@ -1,6 +1,4 @@
 // Stand-in for Unity's UnityEngine.Debug (no Unity on this machine); messages go to Engine.Log.
-using System;
-
 namespace UnityEngine
 {
     public static class Debug
@@ -10,19 +8,9 @@ namespace UnityEngine
             Engine.Log.Add("[Log] " + Text(message));
         }
 
-        public static void LogWarning(object message)
-        {
-            Engine.Log.Add("[Warning] " + Text(message));
-        }
-
         public static void LogError(object message)
         {
             Engine.Log.Add("[Error] " + Text(message));
-        }
-
-        public static void LogException(Exception exception)
-        {
-            Engine.Log.Add("[Error] " + Text(exception));
         }
 
         private static string Text(object message)

@@ -14,14 +14,13 @@ namespace UnityEngine
         // While above 0, new GameObjects are assets (prefab loading, Instantiate building its copy).
         internal static int s_BuildingAssets;
 
-        // Debug.Log / LogWarning / LogError lines ("[Log] ...", "[Warning] ...", "[Error] ..."), and exceptions thrown by game code.
+        // Debug lines ("[Log] ...", "[Error] ...") and exceptions thrown by game code.
         public static List<string> Log { get; } = new List<string>();
 
         // One frame: Start, Update, coroutines, physics, deferred Destroy, OnGUI.
-        public static void Step(float dt = 1f / 60f)
+        public static void Step()
         {
-            Time.deltaTime = dt;
-            Time.s_Time += dt;
+            Time.s_Time += Time.deltaTime;
             Time.frameCount++;
 
             int count = s_Behaviours.Count;
@@ -51,7 +50,7 @@ namespace UnityEngine
 
             try
             {
-                Physics2D.Simulate(dt);
+                Physics2D.Simulate(Time.deltaTime);
             }
             catch (Exception e)
             {
@@ -79,18 +78,17 @@ namespace UnityEngine
             s_Coroutines.RemoveAll(c => c.finished);
         }
 
-        // Steps frames of dt until that much game time has passed.
-        public static void Run(float seconds, float dt = 1f / 60f)
+        public static void Run(float seconds)
         {
             double elapsed = 0;
             while (elapsed + 1e-6 < seconds)
             {
-                Step(dt);
-                elapsed += dt;
+                Step();
+                elapsed += Time.deltaTime;
             }
         }
 
-        // As loading a new scene: every scene object is destroyed (DontDestroyOnLoad ones too), time and log reset.
+        // As loading a new scene (DontDestroyOnLoad objects go too); time and log reset.
         public static void ClearScene()
         {
             for (int pass = 0; pass < 4; pass++)
@@ -121,14 +119,12 @@ namespace UnityEngine
             s_Coroutines.Clear();
             s_PendingDestroy.Clear();
             Time.s_Time = 0;
-            Time.deltaTime = 1f / 60f;
             Time.frameCount = 0;
             Log.Clear();
             GUI.ClearLabels();
             Input.Clear();
         }
 
-        // Live root GameObjects of the scene in creation order.
         public static List<GameObject> SceneRoots()
         {
             List<GameObject> roots = new List<GameObject>();

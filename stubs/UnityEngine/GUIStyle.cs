@@ -12,7 +12,6 @@ namespace UnityEngine
         public GUIStyleState normal
         {
             get { return m_Normal; }
-            set { m_Normal = value; }
         }
     }
 }

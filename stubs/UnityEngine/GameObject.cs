@@ -21,14 +21,6 @@ namespace UnityEngine
         {
         }
 
-        public GameObject(string name, params Type[] components) : this(name, typeof(Transform))
-        {
-            foreach (Type t in components)
-            {
-                AddComponent(t);
-            }
-        }
-
         internal GameObject(string name, Type transformType)
         {
             m_Name = name;
@@ -89,11 +81,6 @@ namespace UnityEngine
                     go = p.m_GameObject;
                 }
             }
-        }
-
-        public bool CompareTag(string tag)
-        {
-            return this.tag == tag;
         }
 
         public void SetActive(bool value)
@@ -229,15 +216,15 @@ namespace UnityEngine
             return found.ToArray();
         }
 
-        // Depth first, this object included; inactive objects skipped unless includeInactive.
-        public T GetComponentInChildren<T>(bool includeInactive = false)
+        // Depth first, this object included.
+        public T GetComponentInChildren<T>()
         {
-            if (!includeInactive && !activeInHierarchy)
+            if (!activeInHierarchy)
             {
                 return default(T);
             }
             List<T> found = new List<T>();
-            CollectInChildren(found, includeInactive, true);
+            CollectInChildren(found, false, true);
             return found.Count > 0 ? found[0] : default(T);
         }
 
@@ -276,7 +263,7 @@ namespace UnityEngine
             return false;
         }
 
-        // Calls the named method (any visibility, 0 or 1 parameter) on every MonoBehaviour of this object.
+        // Any visibility, 0 or 1 parameter.
         public void SendMessage(string methodName, object value = null)
         {
             if (m_Destroyed)

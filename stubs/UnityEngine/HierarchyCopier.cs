@@ -8,7 +8,7 @@ namespace UnityEngine
 {
     internal static class HierarchyCopier
     {
-        internal static Object Copy(Object original, Transform parent)
+        internal static Object Copy(Object original)
         {
             if (original == null)
             {
@@ -46,25 +46,12 @@ namespace UnityEngine
             root.name = sourceRoot.name + "(Clone)";
             Transform rt = root.m_Transform;
             Transform st = sourceRoot.m_Transform;
-            bool live = true;
-            if (ReferenceEquals(parent, null))
+            rt.m_LocalPosition = st.position;
+            rt.m_LocalRotation = st.rotation;
+            MakeLive(root);
+            if (root.activeInHierarchy)
             {
-                rt.m_LocalPosition = st.position;
-                rt.m_LocalRotation = st.rotation;
-            }
-            else
-            {
-                rt.m_Parent = parent;
-                parent.m_Children.Add(rt);
-                live = !parent.m_GameObject.m_IsAsset;
-            }
-            if (live)
-            {
-                MakeLive(root);
-                if (root.activeInHierarchy)
-                {
-                    Lifecycle.Activate(root);
-                }
+                Lifecycle.Activate(root);
             }
             return ReferenceEquals(sourceComponent, null) ? root : map[sourceComponent];
         }

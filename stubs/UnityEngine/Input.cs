@@ -28,7 +28,6 @@ namespace UnityEngine
             Touch t = new Touch();
             t.fingerId = 0;
             t.phase = s_Phase;
-            t.position = s_Position;
             return t;
         }
 

@@ -1,7 +1,6 @@
 // Stand-in helper (not Unity API): Awake / OnEnable / OnDisable / OnDestroy delivery and destruction, as Unity orders them.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Reflection;
 
 namespace UnityEngine
@@ -45,7 +44,7 @@ namespace UnityEngine
             }
         }
 
-        // Awake once, then OnEnable if enabled; the flag is set first so that enabled = false inside OnEnable calls OnDisable.
+        // Flags are set first, so enabled = false inside OnEnable calls OnDisable.
         private static void Wake(MonoBehaviour mb)
         {
             MessageCache m = MessageCache.Get(mb.GetType());
@@ -126,7 +125,7 @@ namespace UnityEngine
             }
         }
 
-        // go has just stopped being active in the hierarchy: OnDisable, and its coroutines stop.
+        // go has just become inactive in the hierarchy.
         internal static void Deactivate(GameObject go)
         {
             foreach (Component c in go.m_Components.ToArray())

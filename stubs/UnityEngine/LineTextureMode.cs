@@ -3,9 +3,6 @@ namespace UnityEngine
 {
     public enum LineTextureMode
     {
-        Stretch = 0,
-        Tile = 1,
-        DistributePerSegment = 2,
         RepeatPerSegment = 3
     }
 }

@@ -12,18 +12,6 @@ namespace UnityEngine
             this.name = name;
         }
 
-        public Material(Material source)
-        {
-            name = source.name;
-            m_Colors = new Dictionary<string, Color>(source.m_Colors);
-        }
-
-        public Color color
-        {
-            get { return GetColor("_Color"); }
-            set { SetColor("_Color", value); }
-        }
-
         public void SetColor(string name, Color value)
         {
             m_Colors[name] = value;
@@ -37,7 +25,9 @@ namespace UnityEngine
 
         internal override Object CloneAsset()
         {
-            return new Material(this);
+            Material copy = new Material(name);
+            copy.m_Colors = new Dictionary<string, Color>(m_Colors);
+            return copy;
         }
     }
 }

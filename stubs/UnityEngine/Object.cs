@@ -1,5 +1,4 @@
 // Stand-in for Unity's UnityEngine.Object (no Unity on this machine).
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -56,19 +55,9 @@ namespace UnityEngine
         {
         }
 
-        public static Object Instantiate(Object original)
-        {
-            return HierarchyCopier.Copy(original, null);
-        }
-
         public static T Instantiate<T>(T original) where T : Object
         {
-            return (T)HierarchyCopier.Copy(original, null);
-        }
-
-        public static T Instantiate<T>(T original, Transform parent) where T : Object
-        {
-            return (T)HierarchyCopier.Copy(original, parent);
+            return (T)HierarchyCopier.Copy(original);
         }
 
         // Live scene objects that are active in the hierarchy (a disabled component still counts).

@@ -3,8 +3,7 @@ namespace UnityEngine
 {
     public static class RectTransformUtility
     {
-        // cam == null: overlay canvas, whose root rect covers the screen with its centre at the screen centre (root units = pixels).
-        // cam != null: the screen point goes through cam.ScreenToWorldPoint, then into the rect's local space.
+        // cam == null: overlay canvas, its root centred on the screen in pixel units; else through cam.ScreenToWorldPoint.
         public static bool ScreenPointToLocalPointInRectangle(RectTransform rect, Vector2 screenPoint, Camera cam, out Vector2 localPoint)
         {
             localPoint = Vector2.zero;

@@ -31,11 +31,6 @@ namespace UnityEngine
             return Load(path, typeof(T)) as T;
         }
 
-        public static Object Load(string path)
-        {
-            return Load(path, typeof(Object));
-        }
-
         public static Object Load(string path, Type systemTypeInstance)
         {
             if (string.IsNullOrEmpty(path))
@@ -50,10 +45,6 @@ namespace UnityEngine
             if (type == typeof(Sprite))
             {
                 return LoadFile(FindFile(path, ImageExtensions), "sprite");
-            }
-            if (type == typeof(Texture) || type == typeof(Texture2D))
-            {
-                return LoadFile(FindFile(path, ImageExtensions), "texture");
             }
             if (type == typeof(AudioClip))
             {
@@ -127,11 +118,6 @@ namespace UnityEngine
         public static ResourceRequest LoadAsync<T>(string path) where T : Object
         {
             return new ResourceRequest(path, typeof(T));
-        }
-
-        public static ResourceRequest LoadAsync(string path, Type type)
-        {
-            return new ResourceRequest(path, type);
         }
 
         // The file for a Resources path with one of the extensions; names match case-insensitively as in Unity.
@@ -209,9 +195,6 @@ namespace UnityEngine
                     case "sprite":
                         asset = new Sprite(name);
                         break;
-                    case "texture":
-                        asset = LoadTexture(file, name);
-                        break;
                     case "audio":
                         asset = new AudioClip(name, AudioClip.WavLength(file));
                         break;
@@ -235,24 +218,6 @@ namespace UnityEngine
             }
             s_Cache[key] = new Entry { stamp = stamp, asset = asset };
             return asset;
-        }
-
-        // Size from the PNG header; 0 x 0 otherwise.
-        private static Texture2D LoadTexture(string file, string name)
-        {
-            int w = 0, h = 0;
-            byte[] head = new byte[24];
-            using (FileStream s = File.OpenRead(file))
-            {
-                if (s.Read(head, 0, 24) == 24 && head[1] == 'P' && head[2] == 'N' && head[3] == 'G')
-                {
-                    w = (head[16] << 24) | (head[17] << 16) | (head[18] << 8) | head[19];
-                    h = (head[20] << 24) | (head[21] << 16) | (head[22] << 8) | head[23];
-                }
-            }
-            Texture2D t = new Texture2D(w, h);
-            t.name = name;
-            return t;
         }
     }
 }

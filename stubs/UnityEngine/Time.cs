@@ -4,21 +4,15 @@ namespace UnityEngine
     public static class Time
     {
         internal static double s_Time;
-        private static float s_DeltaTime = 1f / 60f;
-        private static int s_FrameCount;
 
         public static float time { get { return (float)s_Time; } }
 
+        // Engine.Step advances one fixed frame.
         public static float deltaTime
         {
-            get { return s_DeltaTime; }
-            internal set { s_DeltaTime = value; }
+            get { return 1f / 60f; }
         }
 
-        public static int frameCount
-        {
-            get { return s_FrameCount; }
-            internal set { s_FrameCount = value; }
-        }
+        public static int frameCount { get; internal set; }
     }
 }

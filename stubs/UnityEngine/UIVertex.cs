@@ -4,7 +4,5 @@ namespace UnityEngine
     public struct UIVertex
     {
         public Vector3 position;
-        public Color color;
-        public Vector2 uv0;
     }
 }

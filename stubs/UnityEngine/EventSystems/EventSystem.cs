@@ -3,7 +3,6 @@ namespace UnityEngine.EventSystems
 {
     public class EventSystem : UIBehaviour
     {
-        // The scene's live EventSystem, or null.
         public static EventSystem current
         {
             get { return Object.FindObjectOfType<EventSystem>(); }

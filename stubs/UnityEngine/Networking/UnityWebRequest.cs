@@ -17,7 +17,6 @@ namespace UnityEngine.Networking
         private bool m_NetworkError;
         private bool m_HttpError;
         private string m_Error;
-        private long m_ResponseCode;
 
         public UnityWebRequest(string url)
         {
@@ -54,12 +53,7 @@ namespace UnityEngine.Networking
             get { lock (m_Lock) { return m_Error; } }
         }
 
-        public long responseCode
-        {
-            get { lock (m_Lock) { return m_ResponseCode; } }
-        }
-
-        // Starts the request once; the returned operation's isDone flips when it has finished (or failed).
+        // Starts the request once.
         public UnityWebRequestAsyncOperation SendWebRequest()
         {
             if (m_Operation == null)
@@ -72,7 +66,6 @@ namespace UnityEngine.Networking
 
         private async Task Run()
         {
-            long code = 0;
             string body = null;
             string error = null;
             bool network = false, http = false;
@@ -80,12 +73,11 @@ namespace UnityEngine.Networking
             {
                 using (HttpResponseMessage response = await s_Client.GetAsync(url, m_Cancel.Token).ConfigureAwait(false))
                 {
-                    code = (long)response.StatusCode;
                     body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     if (!response.IsSuccessStatusCode)
                     {
                         http = true;
-                        error = "HTTP/1.1 " + code + " " + response.ReasonPhrase;
+                        error = "HTTP/1.1 " + (long)response.StatusCode + " " + response.ReasonPhrase;
                     }
                 }
             }
@@ -96,7 +88,6 @@ namespace UnityEngine.Networking
             }
             lock (m_Lock)
             {
-                m_ResponseCode = code;
                 m_NetworkError = network;
                 m_HttpError = http;
                 m_Error = error;

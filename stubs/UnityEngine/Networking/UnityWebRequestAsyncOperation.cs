@@ -10,19 +10,9 @@ namespace UnityEngine.Networking
             m_Request = request;
         }
 
-        public UnityWebRequest webRequest
-        {
-            get { return m_Request; }
-        }
-
         public override bool isDone
         {
             get { return m_Request.isDone; }
-        }
-
-        public override float progress
-        {
-            get { return m_Request.isDone ? 1f : 0f; }
         }
     }
 }

@@ -9,7 +9,7 @@ namespace UnityEngine
         internal override Shape2D WorldShape()
         {
             Matrix2D m = TransformMath.World(transform);
-            Vector2 c = m.Point(offset.x, offset.y);
+            Vector2 c = m.Point(0f, 0f);
             return Shape2D.Box(c, m.Vector(size.x * 0.5f, 0f), m.Vector(0f, size.y * 0.5f));
         }
     }

@@ -11,7 +11,7 @@ namespace UnityEngine
         internal override Shape2D WorldShape()
         {
             Matrix2D m = TransformMath.World(transform);
-            Vector2 c = m.Point(offset.x, offset.y);
+            Vector2 c = m.Point(0f, 0f);
             float sx = m.Vector(1f, 0f).magnitude;
             float sy = m.Vector(0f, 1f).magnitude;
             return Shape2D.Circle(c, radius * Math.Max(sx, sy));

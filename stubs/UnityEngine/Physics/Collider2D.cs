@@ -5,8 +5,6 @@ namespace UnityEngine
     {
         public bool isTrigger { get; set; }
 
-        public Vector2 offset { get; set; }
-
         // The Rigidbody2D on this object or the nearest parent, as Unity attaches it.
         public Rigidbody2D attachedRigidbody
         {

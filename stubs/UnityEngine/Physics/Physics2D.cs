@@ -13,7 +13,7 @@ namespace UnityEngine
         private const float Penetration = 1e-4f;
         private const int IgnoreRaycastLayer = 2;
 
-        public static Vector2 gravity { get; set; } = new Vector2(0f, -9.81f);
+        private static readonly Vector2 Gravity = new Vector2(0f, -9.81f);
 
         private static List<Contact> s_Contacts = new List<Contact>();
 
@@ -37,7 +37,7 @@ namespace UnityEngine
                 if (d >= 0f)
                 {
                     order.Add(hits.Count);
-                    hits.Add(new RaycastHit2D(e.collider, new Vector2(origin.x + dx * d, origin.y + dy * d), d));
+                    hits.Add(new RaycastHit2D(e.collider, d));
                 }
             }
             // Nearest first, ties in scene order.
@@ -79,13 +79,13 @@ namespace UnityEngine
             }
             foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
             {
-                if (body.bodyType != RigidbodyType2D.Dynamic || !body.simulated)
+                if (body.bodyType != RigidbodyType2D.Dynamic)
                 {
                     body.m_Force = Vector2.zero;
                     continue;
                 }
                 Vector2 v = body.velocity;
-                v = v + gravity * (body.gravityScale * dt);
+                v = v + Gravity * (body.gravityScale * dt);
                 v = v + body.m_Force * (dt / (body.mass > 1e-4f ? body.mass : 1e-4f));
                 body.m_Force = Vector2.zero;
                 if (body.drag > 0f)
@@ -130,7 +130,7 @@ namespace UnityEngine
             UpdateContacts(colliders);
         }
 
-        // 1 when the whole move is free, else the largest free part of it (bisection), so the body comes to rest touching.
+        // Largest free fraction of the move (bisection), so the body comes to rest touching.
         private static float AllowedFraction(Rigidbody2D body, List<Entry> own, Vector2 delta, Grid solids)
         {
             List<Shape2D> pairsOwn = new List<Shape2D>();
@@ -273,7 +273,7 @@ namespace UnityEngine
             }
         }
 
-        // Enabled colliders on active objects, with their body and world shape; colliders of non-simulated bodies are left out.
+        // Enabled colliders on active objects, with their body and world shape.
         private static List<Entry> LiveColliders()
         {
             List<Entry> list = new List<Entry>();
@@ -285,10 +285,6 @@ namespace UnityEngine
                 }
                 Rigidbody2D body = c.attachedRigidbody;
                 bool hasBody = body != null;
-                if (hasBody && !body.simulated)
-                {
-                    continue;
-                }
                 Entry e = new Entry();
                 e.collider = c;
                 e.body = hasBody ? body : null;
@@ -480,8 +476,8 @@ namespace UnityEngine
                 else
                 {
                     string name = enter ? "OnCollisionEnter2D" : "OnCollisionExit2D";
-                    Deliver(m_A, name, new Collision2D(m_B.collider, m_B.colliderObject, m_B.colliderTransform, m_A.collider));
-                    Deliver(m_B, name, new Collision2D(m_A.collider, m_A.colliderObject, m_A.colliderTransform, m_B.collider));
+                    Deliver(m_A, name, new Collision2D(m_B.colliderObject, m_B.colliderTransform));
+                    Deliver(m_B, name, new Collision2D(m_A.colliderObject, m_A.colliderTransform));
                 }
             }
 

@@ -4,19 +4,15 @@ namespace UnityEngine
     public struct RaycastHit2D
     {
         private Collider2D m_Collider;
-        private Vector2 m_Point;
         private float m_Distance;
 
-        internal RaycastHit2D(Collider2D collider, Vector2 point, float distance)
+        internal RaycastHit2D(Collider2D collider, float distance)
         {
             m_Collider = collider;
-            m_Point = point;
             m_Distance = distance;
         }
 
         public Collider2D collider { get { return m_Collider; } }
-
-        public Vector2 point { get { return m_Point; } }
 
         public float distance { get { return m_Distance; } }
     }

@@ -13,8 +13,6 @@ namespace UnityEngine
 
         public float drag { get; set; }
 
-        public bool simulated { get; set; } = true;
-
         public PhysicsMaterial2D sharedMaterial { get; set; }
 
         // Forces added since the last step (ForceMode2D.Force).

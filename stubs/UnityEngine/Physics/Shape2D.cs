@@ -134,7 +134,7 @@ namespace UnityEngine
             return Len(px - (ax + ex * k), py - (ay + ey * k));
         }
 
-        // Distance along the unit direction (dx,dy) from (ox,oy) where the ray enters the shape, or -1 for no hit within maxDist.
+        // Entry distance along the unit direction, or -1 for no hit within maxDist.
         public float Raycast(float ox, float oy, float dx, float dy, float maxDist)
         {
             if (circle)

@@ -3,73 +3,14 @@ using System;
 
 namespace UnityEngine
 {
-    // 2D affine map: x' = a*x + b*y + tx, y' = c*x + d*y + ty.
-    internal struct Matrix2D
-    {
-        public float a, b, c, d, tx, ty;
-
-        public static Matrix2D identity
-        {
-            get { Matrix2D m = new Matrix2D(); m.a = 1f; m.d = 1f; return m; }
-        }
-
-        public Vector2 Point(float x, float y)
-        {
-            return new Vector2(a * x + b * y + tx, c * x + d * y + ty);
-        }
-
-        public Vector2 Vector(float x, float y)
-        {
-            return new Vector2(a * x + b * y, c * x + d * y);
-        }
-
-        public Matrix2D Inverse()
-        {
-            float det = a * d - b * c;
-            if (Math.Abs(det) < 1e-12f)
-            {
-                return identity;
-            }
-            Matrix2D m = new Matrix2D();
-            m.a = d / det;
-            m.b = -b / det;
-            m.c = -c / det;
-            m.d = a / det;
-            m.tx = -(m.a * tx + m.b * ty);
-            m.ty = -(m.c * tx + m.d * ty);
-            return m;
-        }
-
-        public static Matrix2D operator *(Matrix2D p, Matrix2D q)
-        {
-            Matrix2D m = new Matrix2D();
-            m.a = p.a * q.a + p.b * q.c;
-            m.b = p.a * q.b + p.b * q.d;
-            m.c = p.c * q.a + p.d * q.c;
-            m.d = p.c * q.b + p.d * q.d;
-            m.tx = p.a * q.tx + p.b * q.ty + p.tx;
-            m.ty = p.c * q.tx + p.d * q.ty + p.ty;
-            return m;
-        }
-    }
-
     internal static class TransformMath
     {
-        // World matrix built from the local position/rotation/scale chain (full 3D, then the xy part).
         public static Matrix2D World(Transform t)
         {
-            double[] m = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0 };
-            for (Transform cur = t; cur != null; cur = cur.parent)
-            {
-                m = Mul(Local(cur), m);
-            }
-            Matrix2D r = new Matrix2D();
-            r.a = (float)m[0]; r.b = (float)m[1]; r.tx = (float)m[3];
-            r.c = (float)m[4]; r.d = (float)m[5]; r.ty = (float)m[7];
-            return r;
+            return RelativeTo(t, null);
         }
 
-        // Matrix of t relative to the ancestor 'root' (root's own transform excluded).
+        // Relative to the ancestor root (root's own transform excluded): full 3D chain, then the xy part.
         public static Matrix2D RelativeTo(Transform t, Transform root)
         {
             double[] m = { 1, 0, 0, 0, 0, 1, 0, 0, 0, 0, 1, 0 };

@@ -5,15 +5,11 @@ namespace UnityEngine.UI
     {
         private float m_Value;
 
-        public float minValue { get; set; } = 0f;
-
-        public float maxValue { get; set; } = 1f;
-
-        // Clamped to [minValue, maxValue] as in Unity.
+        // Clamped to Unity's default range [0, 1].
         public float value
         {
             get { return m_Value; }
-            set { m_Value = Mathf.Clamp(value, minValue, maxValue); }
+            set { m_Value = Mathf.Clamp01(value); }
         }
     }
 }

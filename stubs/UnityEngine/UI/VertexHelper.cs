@@ -36,11 +36,6 @@ namespace UnityEngine.UI
             m_Verts[i] = vertex;
         }
 
-        public void PopulateUIVertex(ref UIVertex vertex, int i)
-        {
-            vertex = m_Verts[i];
-        }
-
         // One vertex per index: the triangle list.
         public void GetUIVertexStream(List<UIVertex> stream)
         {
@@ -53,12 +48,6 @@ namespace UnityEngine.UI
             {
                 stream.Add(m_Verts[i]);
             }
-        }
-
-        public void Clear()
-        {
-            m_Verts.Clear();
-            m_Indices.Clear();
         }
     }
 }
