@@ -86,6 +86,11 @@ public abstract class GameTest : IDisposable
         return view != null && view.gameObject.activeInHierarchy;
     }
 
+    protected static GameObject Child(Component view, string name)
+    {
+        return view.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
+    }
+
     protected static string TextOf(Component view, string name)
     {
         return view.GetComponentsInChildren<Text>(true).First(t => t.name == name).text;

@@ -51,7 +51,7 @@ public class PlayTests : GameTest
         Touch(TouchPhase.Began, -2.5f, 2f);
         Touch(TouchPhase.Moved, -2.5f, 1f);
         Touch(TouchPhase.Moved, -2.5f, 0f);
-        RectTransform pen = Child(view, "GroupPaintBrush") as RectTransform;
+        RectTransform pen = Child(view, "GroupPaintBrush").transform as RectTransform;
         Assert.True(pen.gameObject.activeSelf);
         Vector2 screen = Camera.main.WorldToScreenPoint(new Vector3(-2.5f, 0f, 0));
         Assert.Equal(screen.x - 360, pen.anchoredPosition.x, 1);
@@ -106,7 +106,7 @@ public class PlayTests : GameTest
         RunUntil(() => IsOpen<ScoreView>());
         ScoreView score = View<ScoreView>();
         Assert.Equal("Level 1", TextOf(score, "lblLevel"));
-        Transform[] crowns = { Child(score, "picCrown1"), Child(score, "picCrown2"), Child(score, "picCrown3") };
+        Transform[] crowns = { Child(score, "picCrown1").transform, Child(score, "picCrown2").transform, Child(score, "picCrown3").transform };
         Assert.All(crowns, c => Assert.False(c.gameObject.activeSelf));
         RunUntil(() => crowns[0].gameObject.activeSelf, 0.3f);
         Engine.Run(0.1f);
@@ -217,7 +217,7 @@ public class PlayTests : GameTest
             List<Vector3[]> drawn = DrawLineManager.Instance.listLine.Select(Points).ToList();
 
             // Pressed as the start presses it, without the second it then runs (the candy is falling).
-            Transform save = Child(View<PlayView>(), "BtnSavePromptLine");
+            Transform save = Child(View<PlayView>(), "BtnSavePromptLine").transform;
             Assert.True(save.gameObject.activeInHierarchy);
             save.GetComponent<Button>().onClick.Invoke();
             Assert.True(File.Exists(file));
@@ -351,11 +351,6 @@ public class PlayTests : GameTest
     static List<GameLine> PromptLines()
     {
         return UnityEngine.Object.FindObjectsOfType<GameLine>().Where(l => l.GetComponentsInChildren<BoxCollider2D>(true).Any(c => c.tag == "PromptLine")).OrderBy(l => int.Parse(l.name)).ToList();
-    }
-
-    static Transform Child(Component view, string name)
-    {
-        return view.GetComponentsInChildren<Transform>(true).First(t => t.name == name);
     }
 
     static Vector3[] Points(GameLine line)

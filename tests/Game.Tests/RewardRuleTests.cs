@@ -69,13 +69,13 @@ public class RewardRuleTests : GameTest
         }
         Random.InitState(1);
         Assert.Equal(new[] { "Pen_03", "wheel" }, DrawRewards(30, score =>
-            RewardTests.Child(score, "RewardTurntable").activeSelf ? "wheel"
-            : RewardTests.Child(score, "RewardPen").activeSelf ? RewardTests.Child(score, "picRewardPen").GetComponent<Image>().sprite.name
+            Child(score, "RewardTurntable").activeSelf ? "wheel"
+            : Child(score, "RewardPen").activeSelf ? Child(score, "picRewardPen").GetComponent<Image>().sprite.name
             : "other"));
 
         Items.GetDataByID(9).IsHave = true;
         Assert.Equal(new[] { "100", "200", "50" }, DrawRewards(30, score =>
-            RewardTests.Child(score, "RewardGold").activeSelf && !RewardTests.Child(score, "GroupFree").activeSelf
+            Child(score, "RewardGold").activeSelf && !Child(score, "GroupFree").activeSelf
                 ? TextOf(score, "lblRewardGoldValue") : "other"));
     }
 

@@ -16,11 +16,6 @@ public class RewardTests : GameTest
         return View<ScoreView>();
     }
 
-    internal static GameObject Child(Component view, string name)
-    {
-        return view.GetComponentsInChildren<Transform>(true).First(t => t.name == name).gameObject;
-    }
-
     /// <summary>Presses a button of the screen without running frames, to see what shows at once.</summary>
     internal static void Press(string name)
     {
