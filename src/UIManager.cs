@@ -61,10 +61,6 @@ public class UIManager : SingletonSelf<UIManager>
                 Debug.LogError("UIManager: no view prefab at " + path + name);
                 return null;
             }
-            if (root == null)
-            {
-                root = transform;
-            }
             mediator = Instantiate(prefab);
             mediator.transform.SetParent(root);
             mediator.transform.localPosition = Vector3.zero;

@@ -28,7 +28,9 @@ namespace LocalModels
             Load();
             TBean bean;
             if (rowsByKey.TryGetValue(key, out bean))
+            {
                 return bean;
+            }
             return default(TBean);
         }
 
@@ -41,7 +43,9 @@ namespace LocalModels
         private void Load()
         {
             if (rows != null)
+            {
                 return;
+            }
 
             rows = new List<TBean>();
             rowsByKey = new Dictionary<TKey, TBean>();
@@ -57,13 +61,17 @@ namespace LocalModels
             // JsonUtility reads objects only, so the file's top-level array is wrapped.
             Table table = JsonUtility.FromJson<Table>("{\"items\":" + asset.text + "}");
             if (table == null || table.items == null)
+            {
                 return;
+            }
 
             for (int i = 0; i < table.items.Count; i++)
             {
                 TBean bean = table.items[i];
                 if (bean == null)
+                {
                     continue;
+                }
                 rows.Add(bean);
                 rowsByKey[GetBeanKey(bean)] = bean;
             }

@@ -42,10 +42,7 @@ namespace DG.Tweening
             }
             elapsed += Time.deltaTime;
             float t = duration > 0f ? Mathf.Clamp01(elapsed / duration) : 1f;
-            Write(target, new Vector3(
-                startValue.x + (endValue.x - startValue.x) * t,
-                startValue.y + (endValue.y - startValue.y) * t,
-                startValue.z + (endValue.z - startValue.z) * t));
+            Write(target, startValue + (endValue - startValue) * t);
             if (t >= 1f)
             {
                 Finish();

@@ -8,9 +8,6 @@ public class TweenScale : UITweener
 
     protected override void Sample(float factor)
     {
-        transform.localScale = new Vector3(
-            from.x + (to.x - from.x) * factor,
-            from.y + (to.y - from.y) * factor,
-            from.z + (to.z - from.z) * factor);
+        transform.localScale = from + (to - from) * factor;
     }
 }

@@ -44,7 +44,7 @@ namespace Stark.Library
         {
             mInterstitialReady = true;
             Debug.Log("StandInBridge: interstitial ad loaded");
-            if (mInterstitialLoaded != null) mInterstitialLoaded();
+            mInterstitialLoaded?.Invoke();
         }
 
         public bool IsInterstitialAdReady()
@@ -67,9 +67,9 @@ namespace Stark.Library
             }
             mInterstitialReady = false;
             Debug.Log("StandInBridge: interstitial ad shown");
-            if (mInterstitialShowed != null) mInterstitialShowed();
+            mInterstitialShowed?.Invoke();
             Debug.Log("StandInBridge: interstitial ad closed");
-            if (mInterstitialClosed != null) mInterstitialClosed();
+            mInterstitialClosed?.Invoke();
         }
 
         public void SetLoadRewardAdListener(Action onSuccess, Action<string> onFail)
@@ -81,7 +81,7 @@ namespace Stark.Library
         {
             mRewardReady = true;
             Debug.Log("StandInBridge: reward ad loaded");
-            if (mRewardLoaded != null) mRewardLoaded();
+            mRewardLoaded?.Invoke();
         }
 
         public bool IsRewardAdReady()
@@ -105,11 +105,11 @@ namespace Stark.Library
             }
             mRewardReady = false;
             Debug.Log("StandInBridge: reward ad shown");
-            if (mRewardShowed != null) mRewardShowed();
+            mRewardShowed?.Invoke();
             Debug.Log("StandInBridge: reward ad watched, reward granted");
-            if (mRewardRewarded != null) mRewardRewarded();
+            mRewardRewarded?.Invoke();
             Debug.Log("StandInBridge: reward ad closed");
-            if (mRewardClosed != null) mRewardClosed();
+            mRewardClosed?.Invoke();
         }
 
         public void Destroy()

@@ -36,13 +36,9 @@ namespace UnityEngine
             for (int i = 0; i < count; i++)
             {
                 MonoBehaviour mb = s_Behaviours[i];
-                if (mb.m_Started && !mb.m_Destroyed && mb.m_Enabled && mb.m_GameObject.activeInHierarchy)
+                if (IsRunning(mb))
                 {
-                    MessageCache m = MessageCache.Get(mb.GetType());
-                    if (m.update != null)
-                    {
-                        Lifecycle.Invoke(mb, m.update, null);
-                    }
+                    Lifecycle.Send(mb, MessageCache.Get(mb.GetType()).update);
                 }
             }
 
@@ -63,19 +59,21 @@ namespace UnityEngine
             for (int i = 0; i < s_Behaviours.Count; i++)
             {
                 MonoBehaviour mb = s_Behaviours[i];
-                if (mb.m_Started && !mb.m_Destroyed && mb.m_Enabled && mb.m_GameObject.activeInHierarchy)
+                if (IsRunning(mb))
                 {
-                    MessageCache m = MessageCache.Get(mb.GetType());
-                    if (m.onGUI != null)
-                    {
-                        Lifecycle.Invoke(mb, m.onGUI, null);
-                    }
+                    Lifecycle.Send(mb, MessageCache.Get(mb.GetType()).onGUI);
                 }
             }
 
             s_Behaviours.RemoveAll(b => b.m_Destroyed);
             s_Objects.RemoveAll(o => o.m_Destroyed);
             s_Coroutines.RemoveAll(c => c.finished);
+        }
+
+        // Started, enabled and live: gets Update and OnGUI.
+        private static bool IsRunning(MonoBehaviour mb)
+        {
+            return mb.m_Started && !mb.m_Destroyed && mb.m_Enabled && mb.m_GameObject.activeInHierarchy;
         }
 
         public static void Run(float seconds)

@@ -24,6 +24,15 @@ namespace UnityEngine
             return null;
         }
 
+        // A message the type does not have (null) is skipped.
+        internal static void Send(MonoBehaviour mb, MethodInfo message)
+        {
+            if (message != null)
+            {
+                Invoke(mb, message, null);
+            }
+        }
+
         internal static void LogException(Exception e)
         {
             Engine.Log.Add("[Error] " + e);
@@ -51,22 +60,16 @@ namespace UnityEngine
             if (!mb.m_Awoken)
             {
                 mb.m_Awoken = true;
-                if (m.awake != null)
+                Send(mb, m.awake);
+                if (mb.m_Destroyed || !mb.m_GameObject.activeInHierarchy)
                 {
-                    Invoke(mb, m.awake, null);
-                    if (mb.m_Destroyed || !mb.m_GameObject.activeInHierarchy)
-                    {
-                        return;
-                    }
+                    return;
                 }
             }
             if (mb.m_Enabled && !mb.m_OnEnableCalled)
             {
                 mb.m_OnEnableCalled = true;
-                if (m.onEnable != null)
-                {
-                    Invoke(mb, m.onEnable, null);
-                }
+                Send(mb, m.onEnable);
             }
         }
 
@@ -75,11 +78,7 @@ namespace UnityEngine
             if (mb.m_OnEnableCalled)
             {
                 mb.m_OnEnableCalled = false;
-                MessageCache m = MessageCache.Get(mb.GetType());
-                if (m.onDisable != null)
-                {
-                    Invoke(mb, m.onDisable, null);
-                }
+                Send(mb, MessageCache.Get(mb.GetType()).onDisable);
             }
         }
 
@@ -201,15 +200,7 @@ namespace UnityEngine
                 MonoBehaviour mb = c as MonoBehaviour;
                 if (!ReferenceEquals(mb, null) && !mb.m_Destroyed)
                 {
-                    StopCoroutines(mb);
-                    if (mb.m_Awoken)
-                    {
-                        MessageCache m = MessageCache.Get(mb.GetType());
-                        if (m.onDestroy != null)
-                        {
-                            Invoke(mb, m.onDestroy, null);
-                        }
-                    }
+                    SendOnDestroy(mb);
                 }
             }
             foreach (Transform child in go.m_Transform.m_Children.ToArray())
@@ -218,6 +209,16 @@ namespace UnityEngine
                 {
                     CallOnDestroy(child.m_GameObject);
                 }
+            }
+        }
+
+        // Its coroutines stop first; OnDestroy only reaches a behaviour that was awoken.
+        private static void SendOnDestroy(MonoBehaviour mb)
+        {
+            StopCoroutines(mb);
+            if (mb.m_Awoken)
+            {
+                Send(mb, MessageCache.Get(mb.GetType()).onDestroy);
             }
         }
 
@@ -251,15 +252,7 @@ namespace UnityEngine
             if (!ReferenceEquals(mb, null) && !ReferenceEquals(go, null) && !go.m_IsAsset)
             {
                 Disable(mb);
-                StopCoroutines(mb);
-                if (mb.m_Awoken)
-                {
-                    MessageCache m = MessageCache.Get(mb.GetType());
-                    if (m.onDestroy != null)
-                    {
-                        Invoke(mb, m.onDestroy, null);
-                    }
-                }
+                SendOnDestroy(mb);
             }
             if (!ReferenceEquals(go, null))
             {

@@ -1,5 +1,5 @@
 // Stand-in for Unity's UnityEngine.PlayerPrefs (no Unity on this machine): a JSON file
-// <Application.persistentDataPath>/PlayerPrefs.json, written on every change.
+// <Application.persistentDataPath>/PlayerPrefs.json; changes are kept in memory until Save writes them, as in Unity.
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -100,7 +100,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             Values[key] = value;
-            Save();
         }
 
         public static bool HasKey(string key)
@@ -111,7 +110,6 @@ namespace UnityEngine
         public static void DeleteAll()
         {
             Values.Clear();
-            Save();
         }
     }
 }
