@@ -165,6 +165,22 @@ public static class ScreenPrinter
         {
             sb.AppendLine("Lines drawn: " + DrawLineManager.Instance.listLine.Count);
         }
+        int dashed = 0, traced = 0;
+        foreach (GameLine line in Object.FindObjectsOfType<GameLine>())
+        {
+            if (line.virPromtLine != null)
+            {
+                dashed++;
+            }
+            else if (line.IsPromptLineMove)
+            {
+                traced++;
+            }
+        }
+        if (dashed + traced > 0)
+        {
+            sb.AppendLine("Guide lines: " + dashed + " dashed, " + traced + " traced");
+        }
     }
 
     static void RenderMapNode(Transform node, StringBuilder sb)

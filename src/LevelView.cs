@@ -22,6 +22,7 @@ public class LevelView : UIMediator
 
         content = FindComponet<Transform>("Content");
         btnHome = FindComponet<Button>("btnHome");
+        SetBtnFunc(btnHome, OnBtnHomeClick);
         mLoopListView = FindComponet<LoopListView2>("Scroll View");
         mListItemTotalCount = DataModuleManager.Instance.GetDataModule<LevelDataModule>().listData.Count;
         // Rows are rounded up: 10 levels make 3 full rows plus 1 partial, so 4.
@@ -40,7 +41,6 @@ public class LevelView : UIMediator
     public override void OnRegister()
     {
         base.OnRegister();
-        SetBtnFunc(btnHome, OnBtnHomeClick);
     }
     public override void OnUnRegister()
     {

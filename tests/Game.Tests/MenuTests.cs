@@ -78,6 +78,11 @@ public class MenuTests : GameTest
         Click("btnHome");
         Assert.True(IsOpen<StartView>());
         Assert.False(IsOpen<LevelView>());
+        // Each visit's btnHome runs once, however often the picker was opened.
+        Click("btnLevel");
+        int loads = Engine.Log.Count(l => l.Contains("LoadRewardAd"));
+        Click("btnHome");
+        Assert.Equal(loads + 1, Engine.Log.Count(l => l.Contains("LoadRewardAd")));
 
         Click("btnLevel");
         ClickLevel(2);

@@ -127,7 +127,9 @@ public class PlayTests : GameTest
         Click("btnStartGame");
         MapElement map = GameControl.Instance.curMap;
         ObsMonster monster = map.GetComponentInChildren<ObsMonster>();
-        Draw(0f, 1f, 1f, 1f);
+        // A line beside the candy's fall, dropped onto the monster.
+        Draw(1.5f, 0f, 2.5f, 0f);
+        RunUntil(() => monster.animState == ObsMonster.MosterAnimState.Up, 1f);
 
         RunUntil(() => !DrawLineManager.Instance.IsDrawLineEnable);
         Assert.True(Candy.transform.position.y < -5f);
@@ -143,6 +145,23 @@ public class PlayTests : GameTest
     }
 
     [Fact]
+    public void TracingTheGuideLineOnLevelThreeSlidesTheCandyToTheMonster()
+    {
+        PlayerPrefs.SetInt("MaxUnLockLevel_", 2);
+        PlayerPrefs.SetInt("NowSelectLevel_", 3);
+        Boot();
+        Click("btnStartGame");
+        Click("BtnPrompt");
+        Run("draw 100,900 600,420");
+        Assert.True(Assert.Single(PromptLines()).IsPromptLineMove);
+
+        RunUntil(() => IsOpen<ScoreView>(), 8f);
+        Assert.Equal("Level 3", TextOf(View<ScoreView>(), "lblLevel"));
+        Click("btnNextLevel");
+        Assert.Equal("Level 4", TextOf(View<PlayView>(), "lblLevel"));
+    }
+
+    [Fact]
     public void HintShowsGuideLinesFirstFreeThenThroughAnAdAndTracingMakesThemSolid()
     {
         JsonLinesPrompt data = new JsonLinesPrompt { name = "2" };
@@ -155,6 +174,7 @@ public class PlayTests : GameTest
             }
             data.lines.Add(line);
         }
+        Action restore = KeepGuideFiles();
         JsonTools.SaveJsonData(data);
         try
         {
@@ -192,7 +212,7 @@ public class PlayTests : GameTest
         }
         finally
         {
-            File.Delete(data.GetJsonFilePath());
+            restore();
             StarkADManager.Bridge = null;
         }
     }
@@ -202,10 +222,7 @@ public class PlayTests : GameTest
     {
         string folder = Path.Combine(Application.dataPath, "Resources", "Json", "LinePrompt");
         string file = Path.Combine(folder, "Line2.json");
-        string line1 = Path.Combine(folder, "Line1.json");
-        byte[] line1Bytes = File.ReadAllBytes(line1);
-        DateTime line1Time = File.GetLastWriteTimeUtc(line1);
-        Assert.False(File.Exists(file));
+        Action restore = KeepGuideFiles();
         try
         {
             PlayerPrefs.SetInt("NowSelectLevel_", 2);
@@ -227,7 +244,7 @@ public class PlayTests : GameTest
             Assert.Equal(drawn, PromptLines().Select(Points));
 
             List<JsonLinesPrompt> all = JsonControl.Instance.GetAllLinePrompt();
-            Assert.Equal(new[] { "1", "2" }, all.Select(p => p.name));
+            Assert.Equal(new[] { "1", "2", "3", "4" }, all.Select(p => p.name));
             File.Delete(file);
             JsonControl.Instance.SaveAllLinePrompt(all);
             Assert.Equal(all[1].Data, JsonControl.Instance.GetLinePrompt(2).Data);
@@ -235,9 +252,7 @@ public class PlayTests : GameTest
         }
         finally
         {
-            File.Delete(file);
-            File.WriteAllBytes(line1, line1Bytes);
-            File.SetLastWriteTimeUtc(line1, line1Time);
+            restore();
         }
     }
 
@@ -345,6 +360,22 @@ public class PlayTests : GameTest
         GameObject particle = UnityEngine.Object.Instantiate(Resources.Load<GameObject>("Prefabs/Flow/FlowObj"));
         particle.transform.position = position;
         return particle.GetComponent<FlowObject>();
+    }
+
+    /// <summary>Keeps the shipped guide-line files; the returned action writes them back as they were.</summary>
+    static Action KeepGuideFiles()
+    {
+        string[] files = Directory.GetFiles(Path.Combine(Application.dataPath, "Resources", "Json", "LinePrompt"));
+        byte[][] bytes = files.Select(File.ReadAllBytes).ToArray();
+        DateTime[] times = files.Select(File.GetLastWriteTimeUtc).ToArray();
+        return () =>
+        {
+            for (int i = 0; i < files.Length; i++)
+            {
+                File.WriteAllBytes(files[i], bytes[i]);
+                File.SetLastWriteTimeUtc(files[i], times[i]);
+            }
+        };
     }
 
     /// <summary>The guide lines on screen, in the order they were shown.</summary>

@@ -94,45 +94,56 @@ namespace UnityEngine
                 }
                 body.velocity = v;
                 Vector2 delta = v * dt;
-                if (delta.x == 0f && delta.y == 0f)
-                {
-                    continue;
-                }
                 List<Entry> own;
                 byBody.TryGetValue(body, out own);
-                float fraction = own == null ? 1f : AllowedFraction(body, own, delta, solids);
-                if (fraction < 1f)
+                // A blocked move stops at the surface; as Unity without bounce, the part of the velocity
+                // into the surface is removed and the rest of the move slides along it.
+                for (int pass = 0; pass < 3 && (delta.x != 0f || delta.y != 0f); pass++)
                 {
-                    body.velocity = Vector2.zero;
-                    delta = delta * fraction;
-                }
-                if (delta.x == 0f && delta.y == 0f)
-                {
-                    continue;
-                }
-                body.transform.position = body.transform.position + new Vector3(delta.x, delta.y, 0f);
-                if (own != null)
-                {
-                    foreach (Entry e in own)
+                    Vector2 normal = Vector2.zero;
+                    float fraction = own == null ? 1f : AllowedFraction(body, own, delta, solids, out normal);
+                    Move(body, own, delta * fraction, solids);
+                    if (fraction >= 1f)
                     {
-                        if (!e.trigger)
-                        {
-                            solids.Remove(e);
-                        }
-                        e.shape = e.shape.Moved(delta.x, delta.y);
-                        if (!e.trigger)
-                        {
-                            solids.Insert(e);
-                        }
+                        break;
                     }
+                    body.velocity = body.velocity - normal * Math.Min(0f, Vector2.Dot(body.velocity, normal));
+                    Vector2 rest = delta * (1f - fraction);
+                    delta = rest - normal * Math.Min(0f, Vector2.Dot(rest, normal));
                 }
             }
             UpdateContacts(colliders);
         }
 
-        // Largest free fraction of the move (bisection), so the body comes to rest touching.
-        private static float AllowedFraction(Rigidbody2D body, List<Entry> own, Vector2 delta, Grid solids)
+        private static void Move(Rigidbody2D body, List<Entry> own, Vector2 delta, Grid solids)
         {
+            if (delta.x == 0f && delta.y == 0f)
+            {
+                return;
+            }
+            body.transform.position = body.transform.position + new Vector3(delta.x, delta.y, 0f);
+            if (own != null)
+            {
+                foreach (Entry e in own)
+                {
+                    if (!e.trigger)
+                    {
+                        solids.Remove(e);
+                    }
+                    e.shape = e.shape.Moved(delta.x, delta.y);
+                    if (!e.trigger)
+                    {
+                        solids.Insert(e);
+                    }
+                }
+            }
+        }
+
+        // Largest free fraction of the move (bisection), so the body comes to rest touching, and the
+        // normal of the surface that blocks it.
+        private static float AllowedFraction(Rigidbody2D body, List<Entry> own, Vector2 delta, Grid solids, out Vector2 normal)
+        {
+            normal = Vector2.zero;
             List<Shape2D> pairsOwn = new List<Shape2D>();
             List<Shape2D> pairsOther = new List<Shape2D>();
             List<Entry> near = new List<Entry>();
@@ -171,6 +182,17 @@ namespace UnityEngine
                 else
                 {
                     lo = mid;
+                }
+            }
+            float deepest = float.PositiveInfinity;
+            for (int i = 0; i < pairsOwn.Count; i++)
+            {
+                Shape2D moved = pairsOwn[i].Moved(delta.x * hi, delta.y * hi);
+                float gap = Shape2D.Separation(moved, pairsOther[i]);
+                if (gap < deepest)
+                {
+                    deepest = gap;
+                    normal = Shape2D.Normal(moved, pairsOther[i]);
                 }
             }
             return lo;
@@ -435,14 +457,12 @@ namespace UnityEngine
         {
             public Collider2D collider;
             public GameObject colliderObject;
-            public Transform colliderTransform;
             public GameObject bodyObject;
 
             public Side(Entry e)
             {
                 collider = e.collider;
                 colliderObject = e.collider.gameObject;
-                colliderTransform = e.collider.transform;
                 bodyObject = e.hasBody ? e.body.gameObject : null;
             }
         }
@@ -476,8 +496,8 @@ namespace UnityEngine
                 else
                 {
                     string name = enter ? "OnCollisionEnter2D" : "OnCollisionExit2D";
-                    Deliver(m_A, name, new Collision2D(m_B.colliderObject, m_B.colliderTransform));
-                    Deliver(m_B, name, new Collision2D(m_A.colliderObject, m_A.colliderTransform));
+                    Deliver(m_A, name, new Collision2D(m_B.bodyObject ?? m_B.colliderObject));
+                    Deliver(m_B, name, new Collision2D(m_A.bodyObject ?? m_A.colliderObject));
                 }
             }
 

@@ -90,6 +90,49 @@ namespace UnityEngine
             return best;
         }
 
+        // Unit direction that pushes p out of q: between the centres, from q's outline to p's centre,
+        // or along the axis of the shallowest box overlap.
+        public static Vector2 Normal(Shape2D p, Shape2D q)
+        {
+            float nx, ny;
+            if (p.circle && q.circle)
+            {
+                nx = p.cx - q.cx; ny = p.cy - q.cy;
+            }
+            else if (p.circle)
+            {
+                float x, y;
+                q.Closest(p.cx, p.cy, out x, out y);
+                float sign = q.SignedDistance(p.cx, p.cy) < 0f ? -1f : 1f;
+                nx = (p.cx - x) * sign; ny = (p.cy - y) * sign;
+            }
+            else if (q.circle)
+            {
+                return Normal(q, p) * -1f;
+            }
+            else
+            {
+                float[] axes = { -p.uy, p.ux, -p.vy, p.vx, -q.uy, q.ux, -q.vy, q.vx };
+                float best = float.NegativeInfinity;
+                nx = 0f; ny = 1f;
+                for (int i = 0; i < axes.Length; i += 2)
+                {
+                    float gap = AxisGap(p, q, axes[i], axes[i + 1]);
+                    if (gap > best)
+                    {
+                        best = gap;
+                        nx = axes[i]; ny = axes[i + 1];
+                    }
+                }
+                if ((p.cx - q.cx) * nx + (p.cy - q.cy) * ny < 0f)
+                {
+                    nx = -nx; ny = -ny;
+                }
+            }
+            float l = Len(nx, ny);
+            return l < 1e-12f ? new Vector2(0f, 1f) : new Vector2(nx / l, ny / l);
+        }
+
         private static float AxisGap(Shape2D p, Shape2D q, float nx, float ny)
         {
             float l = Len(nx, ny);
@@ -108,14 +151,31 @@ namespace UnityEngine
         {
             float s, t;
             ToLocal(px - cx, py - cy, out s, out t);
-            float ax = cx - ux - vx, ay = cy - uy - vy;
-            float bx = cx + ux - vx, by = cy + uy - vy;
-            float ccx = cx + ux + vx, ccy = cy + uy + vy;
-            float dx = cx - ux + vx, dy = cy - uy + vy;
-            float dist = Math.Min(Math.Min(SegDist(px, py, ax, ay, bx, by), SegDist(px, py, bx, by, ccx, ccy)),
-                Math.Min(SegDist(px, py, ccx, ccy, dx, dy), SegDist(px, py, dx, dy, ax, ay)));
+            float x, y;
+            Closest(px, py, out x, out y);
+            float dist = Len(px - x, py - y);
             bool inside = Math.Abs(s) <= 1f && Math.Abs(t) <= 1f;
             return inside ? -dist : dist;
+        }
+
+        // Box only: the nearest point of the box outline to a point.
+        private void Closest(float px, float py, out float x, out float y)
+        {
+            float[] corners = { cx - ux - vx, cy - uy - vy, cx + ux - vx, cy + uy - vy, cx + ux + vx, cy + uy + vy, cx - ux + vx, cy - uy + vy };
+            x = px; y = py;
+            float best = float.PositiveInfinity;
+            for (int i = 0; i < 8; i += 2)
+            {
+                float ax = corners[i], ay = corners[i + 1], ex = corners[(i + 2) % 8] - ax, ey = corners[(i + 3) % 8] - ay;
+                float l2 = ex * ex + ey * ey;
+                float k = l2 > 0f ? Math.Max(0f, Math.Min(1f, ((px - ax) * ex + (py - ay) * ey) / l2)) : 0f;
+                float d = Len(px - (ax + ex * k), py - (ay + ey * k));
+                if (d < best)
+                {
+                    best = d;
+                    x = ax + ex * k; y = ay + ey * k;
+                }
+            }
         }
 
         private void ToLocal(float x, float y, out float s, out float t)
@@ -123,15 +183,6 @@ namespace UnityEngine
             float det = ux * vy - vx * uy;
             s = (x * vy - vx * y) / det;
             t = (ux * y - x * uy) / det;
-        }
-
-        private static float SegDist(float px, float py, float ax, float ay, float bx, float by)
-        {
-            float ex = bx - ax, ey = by - ay;
-            float l2 = ex * ex + ey * ey;
-            float k = l2 > 0f ? ((px - ax) * ex + (py - ay) * ey) / l2 : 0f;
-            k = Math.Max(0f, Math.Min(1f, k));
-            return Len(px - (ax + ex * k), py - (ay + ey * k));
         }
 
         // Entry distance along the unit direction, or -1 for no hit within maxDist.
