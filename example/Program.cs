@@ -111,12 +111,18 @@ public static class Program
         else
         {
             button = buttons.Find(b => b.name == target);
+            // A button of a view under the top view is covered by it, as on the phone.
+            if (button == null && ScreenPrinter.OpenViews().Exists(v => ScreenPrinter.ButtonsOf(v).Exists(b => b.name == target)))
+            {
+                return "button " + target + " is under " + ScreenPrinter.Shown(ScreenPrinter.TopView().name) + ", not clickable now\n";
+            }
         }
         if (button == null)
         {
             return "no button \"" + target + "\" on the screen\n";
         }
-        if (!button.gameObject.activeInHierarchy || !button.interactable)
+        // As in Unity, a button whose component is disabled takes no click.
+        if (!button.gameObject.activeInHierarchy || !button.enabled || !button.interactable)
         {
             return "button " + button.name + " is not clickable now\n";
         }

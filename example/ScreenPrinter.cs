@@ -36,15 +36,39 @@ public static class ScreenPrinter
     }
 
     /// <summary>
-    /// The active buttons of all open views, in the order Render numbers them (1-based there).
+    /// The view a click reaches: the last open view under the UI root that has an active button.
+    /// Views open as the last sibling, so it covers the views before it; overlays without buttons
+    /// (tips, gold fly, load mask) cover nothing.
+    /// </summary>
+    public static Transform TopView()
+    {
+        List<Transform> views = OpenViews();
+        for (int i = views.Count - 1; i >= 0; i--)
+        {
+            if (ButtonsOf(views[i]).Count > 0)
+            {
+                return views[i];
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The active buttons of the top view, in the order Render numbers them (1-based there).
     /// </summary>
     public static List<Button> Buttons()
     {
+        Transform top = TopView();
+        return top != null ? ButtonsOf(top) : new List<Button>();
+    }
+
+    /// <summary>
+    /// The active buttons of one view.
+    /// </summary>
+    public static List<Button> ButtonsOf(Transform view)
+    {
         List<Button> buttons = new List<Button>();
-        foreach (Transform view in OpenViews())
-        {
-            CollectButtons(view, buttons);
-        }
+        CollectButtons(view, buttons);
         return buttons;
     }
 
@@ -71,12 +95,13 @@ public static class ScreenPrinter
         sb.AppendLine("==== screen at " + Time.time.ToString("0.00", CultureInfo.InvariantCulture) + " s ====");
         int number = 0;
         List<Transform> views = OpenViews();
+        Transform top = TopView();
         foreach (Transform view in views)
         {
             sb.AppendLine("[" + Shown(view.name) + "]");
             for (int i = 0; i < view.childCount; i++)
             {
-                RenderNode(view.GetChild(i), 1, sb, ref number);
+                RenderNode(view.GetChild(i), 1, view == top, sb, ref number);
             }
         }
         if (views.Count == 0)
@@ -93,12 +118,15 @@ public static class ScreenPrinter
         return sb.ToString();
     }
 
-    static string Shown(string name)
+    public static string Shown(string name)
     {
         return name.EndsWith("(Clone)") ? name.Substring(0, name.Length - "(Clone)".Length) : name;
     }
 
-    static void RenderNode(Transform node, int indent, StringBuilder sb, ref int number)
+    /// <summary>
+    /// Prints a node and its children; buttons are numbered only in the top view, elsewhere shown as [-].
+    /// </summary>
+    static void RenderNode(Transform node, int indent, bool numbered, StringBuilder sb, ref int number)
     {
         GameObject obj = node.gameObject;
         if (!obj.activeSelf)
@@ -113,13 +141,12 @@ public static class ScreenPrinter
         Image image = obj.GetComponent<Image>();
         if (button != null)
         {
-            number++;
-            string line = pad + "[" + number + "] " + obj.name;
+            string line = pad + (numbered ? "[" + ++number + "] " : "[-] ") + obj.name;
             if (image != null && image.sprite != null)
             {
                 line += " (" + image.sprite.name + ")";
             }
-            if (!button.interactable)
+            if (!button.enabled || !button.interactable)
             {
                 line += " (not interactable)";
             }
@@ -143,7 +170,7 @@ public static class ScreenPrinter
         }
         for (int i = 0; i < node.childCount; i++)
         {
-            RenderNode(node.GetChild(i), printed ? indent + 1 : indent, sb, ref number);
+            RenderNode(node.GetChild(i), printed ? indent + 1 : indent, numbered, sb, ref number);
         }
     }
 

@@ -131,6 +131,7 @@ public class MenuTests : GameTest
         Click("btnSound");
         Click("btnShop");
         Click("WaterItem2");
+        Click("btnOk");
         Click("WaterItem2");
         Assert.True(Items.GetDataByID(5).IsSelect);
 

@@ -183,6 +183,26 @@ public class RewardTests : GameTest
         Assert.True(IsOpen<ScoreView>());
     }
 
+    [Fact]
+    public void SpentSpinButtonAndButtonsUnderTheWheelTakeNoClick()
+    {
+        PlayFirstLevel();
+        LeaveOnlyWheelInPool();
+        Win();
+        Click("btnVideoReward");
+        Run("wait 1");
+        Click("BtnStart");
+        string screen = Run("wait 2.5");
+        int gold = GameManager.Instance.Gold;
+
+        Assert.Contains("BtnStart (not interactable)", screen);
+        Assert.Contains("[-] btnNextLevel", screen);
+        Assert.Contains("not clickable", Run("click BtnStart"));
+        Assert.Contains("not clickable", Run("click btnNextLevel"));
+        Assert.Equal(gold, GameManager.Instance.Gold);
+        Assert.True(IsOpen<TurntableView>());
+    }
+
     [Theory]
     [InlineData("btnSkip", 2)]
     [InlineData("btnCollect", 3)]
