@@ -8,9 +8,10 @@ namespace UnityEngine
         // An oriented box in world space (rotation and lossy scale of the hierarchy applied).
         internal override Shape2D WorldShape()
         {
-            Matrix2D m = TransformMath.World(transform);
-            Vector2 c = m.Point(0f, 0f);
-            return Shape2D.Box(c, m.Vector(size.x * 0.5f, 0f), m.Vector(0f, size.y * 0.5f));
+            Vector2 c = transform.TransformPoint(Vector3.zero);
+            Vector2 u = (Vector2)transform.TransformPoint(new Vector3(size.x * 0.5f, 0f, 0f)) - c;
+            Vector2 v = (Vector2)transform.TransformPoint(new Vector3(0f, size.y * 0.5f, 0f)) - c;
+            return Shape2D.Box(c, u, v);
         }
     }
 }

@@ -10,11 +10,8 @@ namespace UnityEngine
         // Radius scaled by the larger of the world x/y scales, as Unity does.
         internal override Shape2D WorldShape()
         {
-            Matrix2D m = TransformMath.World(transform);
-            Vector2 c = m.Point(0f, 0f);
-            float sx = m.Vector(1f, 0f).magnitude;
-            float sy = m.Vector(0f, 1f).magnitude;
-            return Shape2D.Circle(c, radius * Math.Max(sx, sy));
+            Vector3 scale = transform.lossyScale;
+            return Shape2D.Circle(transform.TransformPoint(Vector3.zero), radius * Math.Max(Math.Abs(scale.x), Math.Abs(scale.y)));
         }
     }
 }

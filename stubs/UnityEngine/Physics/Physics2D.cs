@@ -1,6 +1,7 @@
 // Stand-in for Unity's UnityEngine.Physics2D (no Unity on this machine): a minimal step, not a physics engine.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -11,7 +12,6 @@ namespace UnityEngine
         private const float Skin = 0.01f;
         // Overlap deeper than this blocks a move.
         private const float Penetration = 1e-4f;
-        private const int IgnoreRaycastLayer = 2;
 
         private static readonly Vector2 Gravity = new Vector2(0f, -9.81f);
 
@@ -21,37 +21,17 @@ namespace UnityEngine
         {
             List<RaycastHit2D> hits = new List<RaycastHit2D>();
             float len = direction.magnitude;
-            if (len < 1e-12f || distance < 0f)
-            {
-                return hits.ToArray();
-            }
             float dx = direction.x / len, dy = direction.y / len;
-            List<int> order = new List<int>();
             foreach (Entry e in LiveColliders())
             {
-                if (e.collider.gameObject.layer == IgnoreRaycastLayer)
-                {
-                    continue;
-                }
                 float d = e.shape.Raycast(origin.x, origin.y, dx, dy, distance);
                 if (d >= 0f)
                 {
-                    order.Add(hits.Count);
                     hits.Add(new RaycastHit2D(e.collider, d));
                 }
             }
-            // Nearest first, ties in scene order.
-            order.Sort((p, q) =>
-            {
-                int c = hits[p].distance.CompareTo(hits[q].distance);
-                return c != 0 ? c : p.CompareTo(q);
-            });
-            RaycastHit2D[] result = new RaycastHit2D[order.Count];
-            for (int i = 0; i < order.Count; i++)
-            {
-                result[i] = hits[order[i]];
-            }
-            return result;
+            // Nearest first, ties in scene order (OrderBy is stable).
+            return hits.OrderBy(h => h.distance).ToArray();
         }
 
         // Host hook (called by Engine.Step): moves dynamic bodies, then sends contact messages.
@@ -59,7 +39,6 @@ namespace UnityEngine
         {
             List<Entry> colliders = LiveColliders();
             Dictionary<Rigidbody2D, List<Entry>> byBody = new Dictionary<Rigidbody2D, List<Entry>>(ReferenceEqualityComparer.Instance);
-            Grid solids = new Grid();
             foreach (Entry e in colliders)
             {
                 if (e.hasBody)
@@ -71,10 +50,6 @@ namespace UnityEngine
                         byBody.Add(e.body, list);
                     }
                     list.Add(e);
-                }
-                if (!e.trigger)
-                {
-                    solids.Insert(e);
                 }
             }
             foreach (Rigidbody2D body in Object.FindObjectsOfType<Rigidbody2D>())
@@ -101,8 +76,8 @@ namespace UnityEngine
                 for (int pass = 0; pass < 3 && (delta.x != 0f || delta.y != 0f); pass++)
                 {
                     Vector2 normal = Vector2.zero;
-                    float fraction = own == null ? 1f : AllowedFraction(body, own, delta, solids, out normal);
-                    Move(body, own, delta * fraction, solids);
+                    float fraction = own == null ? 1f : AllowedFraction(body, own, delta, colliders, out normal);
+                    Move(body, own, delta * fraction);
                     if (fraction >= 1f)
                     {
                         break;
@@ -115,7 +90,7 @@ namespace UnityEngine
             UpdateContacts(colliders);
         }
 
-        private static void Move(Rigidbody2D body, List<Entry> own, Vector2 delta, Grid solids)
+        private static void Move(Rigidbody2D body, List<Entry> own, Vector2 delta)
         {
             if (delta.x == 0f && delta.y == 0f)
             {
@@ -126,27 +101,18 @@ namespace UnityEngine
             {
                 foreach (Entry e in own)
                 {
-                    if (!e.trigger)
-                    {
-                        solids.Remove(e);
-                    }
                     e.shape = e.shape.Moved(delta.x, delta.y);
-                    if (!e.trigger)
-                    {
-                        solids.Insert(e);
-                    }
                 }
             }
         }
 
         // Largest free fraction of the move (bisection), so the body comes to rest touching, and the
         // normal of the surface that blocks it.
-        private static float AllowedFraction(Rigidbody2D body, List<Entry> own, Vector2 delta, Grid solids, out Vector2 normal)
+        private static float AllowedFraction(Rigidbody2D body, List<Entry> own, Vector2 delta, List<Entry> colliders, out Vector2 normal)
         {
             normal = Vector2.zero;
             List<Shape2D> pairsOwn = new List<Shape2D>();
             List<Shape2D> pairsOther = new List<Shape2D>();
-            List<Entry> near = new List<Entry>();
             foreach (Entry e in own)
             {
                 if (e.trigger)
@@ -154,13 +120,10 @@ namespace UnityEngine
                     continue;
                 }
                 Shape2D s = e.shape;
-                Shape2D moved = s.Moved(delta.x, delta.y);
-                solids.Query(Math.Min(s.minX, moved.minX) - Skin, Math.Min(s.minY, moved.minY) - Skin,
-                    Math.Max(s.maxX, moved.maxX) + Skin, Math.Max(s.maxY, moved.maxY) + Skin, near);
-                foreach (Entry o in near)
+                foreach (Entry o in colliders)
                 {
                     // Pairs already overlapping before the move are left alone, so a stuck body can get free.
-                    if (!ReferenceEquals(o.body, body) && Shape2D.Separation(s, o.shape) >= -Penetration)
+                    if (!o.trigger && !ReferenceEquals(o.body, body) && Shape2D.Separation(s, o.shape) >= -Penetration)
                     {
                         pairsOwn.Add(s);
                         pairsOther.Add(o.shape);
@@ -213,23 +176,15 @@ namespace UnityEngine
 
         private static void UpdateContacts(List<Entry> colliders)
         {
-            // Sweep along x to find candidate pairs, then keep scene order for the messages.
-            List<Entry> sorted = new List<Entry>(colliders);
-            sorted.Sort((p, q) =>
-            {
-                int c = p.shape.minX.CompareTo(q.shape.minX);
-                return c != 0 ? c : p.index.CompareTo(q.index);
-            });
+            // Pairs in scene order, as the messages are sent.
             List<Contact> now = new List<Contact>();
             HashSet<Contact> nowSet = new HashSet<Contact>();
-            for (int i = 0; i < sorted.Count; i++)
+            for (int i = 0; i < colliders.Count; i++)
             {
-                Entry p = sorted[i];
-                for (int j = i + 1; j < sorted.Count && sorted[j].shape.minX <= p.shape.maxX + Skin; j++)
+                Entry a = colliders[i];
+                for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    Entry q = sorted[j];
-                    Entry a = p.index < q.index ? p : q;
-                    Entry b = p.index < q.index ? q : p;
+                    Entry b = colliders[j];
                     if (!a.hasBody && !b.hasBody)
                     {
                         continue;
@@ -255,11 +210,6 @@ namespace UnityEngine
                     }
                 }
             }
-            now.Sort((p, q) =>
-            {
-                int c = p.firstIndex.CompareTo(q.firstIndex);
-                return c != 0 ? c : p.secondIndex.CompareTo(q.secondIndex);
-            });
             List<Contact> ended = new List<Contact>();
             HashSet<Contact> before = new HashSet<Contact>(s_Contacts);
             foreach (Contact c in s_Contacts)
@@ -314,7 +264,6 @@ namespace UnityEngine
                 e.dynamic = hasBody && body.bodyType == RigidbodyType2D.Dynamic;
                 e.trigger = c.isTrigger;
                 e.shape = c.WorldShape();
-                e.index = list.Count;
                 list.Add(e);
             }
             return list;
@@ -328,129 +277,6 @@ namespace UnityEngine
             public bool dynamic;
             public bool trigger;
             public Shape2D shape;
-            public int index;
-            // Grid bookkeeping.
-            public int stamp;
-            public bool big;
-            public int ix0, iy0, ix1, iy1;
-        }
-
-        // Uniform grid over the solid colliders for the move queries.
-        private sealed class Grid
-        {
-            private const float Cell = 0.5f;
-            private const int MaxCells = 256;
-            private readonly Dictionary<long, List<Entry>> m_Cells = new Dictionary<long, List<Entry>>();
-            private readonly List<Entry> m_Big = new List<Entry>();
-            private int m_Stamp;
-
-            public void Insert(Entry e)
-            {
-                Range(e.shape.minX, e.shape.minY, e.shape.maxX, e.shape.maxY, out e.ix0, out e.iy0, out e.ix1, out e.iy1);
-                e.big = (long)(e.ix1 - e.ix0 + 1) * (e.iy1 - e.iy0 + 1) > MaxCells;
-                if (e.big)
-                {
-                    m_Big.Add(e);
-                    return;
-                }
-                for (int x = e.ix0; x <= e.ix1; x++)
-                {
-                    for (int y = e.iy0; y <= e.iy1; y++)
-                    {
-                        List<Entry> cell;
-                        long key = Key(x, y);
-                        if (!m_Cells.TryGetValue(key, out cell))
-                        {
-                            cell = new List<Entry>();
-                            m_Cells.Add(key, cell);
-                        }
-                        cell.Add(e);
-                    }
-                }
-            }
-
-            public void Remove(Entry e)
-            {
-                if (e.big)
-                {
-                    m_Big.Remove(e);
-                    return;
-                }
-                for (int x = e.ix0; x <= e.ix1; x++)
-                {
-                    for (int y = e.iy0; y <= e.iy1; y++)
-                    {
-                        List<Entry> cell;
-                        if (m_Cells.TryGetValue(Key(x, y), out cell))
-                        {
-                            cell.Remove(e);
-                        }
-                    }
-                }
-            }
-
-            public void Query(float minX, float minY, float maxX, float maxY, List<Entry> result)
-            {
-                result.Clear();
-                m_Stamp++;
-                foreach (Entry e in m_Big)
-                {
-                    e.stamp = m_Stamp;
-                    result.Add(e);
-                }
-                int ix0, iy0, ix1, iy1;
-                Range(minX, minY, maxX, maxY, out ix0, out iy0, out ix1, out iy1);
-                if ((long)(ix1 - ix0 + 1) * (iy1 - iy0 + 1) > MaxCells * 4)
-                {
-                    foreach (List<Entry> cell in m_Cells.Values)
-                    {
-                        Collect(cell, result);
-                    }
-                    return;
-                }
-                for (int x = ix0; x <= ix1; x++)
-                {
-                    for (int y = iy0; y <= iy1; y++)
-                    {
-                        List<Entry> cell;
-                        if (m_Cells.TryGetValue(Key(x, y), out cell))
-                        {
-                            Collect(cell, result);
-                        }
-                    }
-                }
-            }
-
-            private void Collect(List<Entry> cell, List<Entry> result)
-            {
-                foreach (Entry e in cell)
-                {
-                    if (e.stamp != m_Stamp)
-                    {
-                        e.stamp = m_Stamp;
-                        result.Add(e);
-                    }
-                }
-            }
-
-            private static void Range(float minX, float minY, float maxX, float maxY, out int ix0, out int iy0, out int ix1, out int iy1)
-            {
-                ix0 = Index(minX);
-                iy0 = Index(minY);
-                ix1 = Math.Max(ix0, Index(maxX));
-                iy1 = Math.Max(iy0, Index(maxY));
-            }
-
-            private static int Index(float v)
-            {
-                double d = Math.Floor(v / Cell);
-                return (int)Math.Max(-1e9, Math.Min(1e9, double.IsNaN(d) ? 0 : d));
-            }
-
-            private static long Key(int x, int y)
-            {
-                return ((long)x << 32) ^ (uint)y;
-            }
         }
 
         private sealed class Side
@@ -473,16 +299,11 @@ namespace UnityEngine
             private readonly Side m_B;
             private readonly bool m_Trigger;
 
-            public readonly int firstIndex;
-            public readonly int secondIndex;
-
             public Contact(Entry a, Entry b, bool trigger)
             {
                 m_A = new Side(a);
                 m_B = new Side(b);
                 m_Trigger = trigger;
-                firstIndex = a.index;
-                secondIndex = b.index;
             }
 
             public void Send(bool enter)

@@ -28,20 +28,6 @@ namespace UnityEngine
             s.cx = c.x;
             s.cy = c.y;
             s.ux = u.x; s.uy = u.y; s.vx = v.x; s.vy = v.y;
-            // Keep the box non-degenerate so its local frame can be inverted.
-            const float minHalf = 1e-5f;
-            float lu = Len(s.ux, s.uy), lv = Len(s.vx, s.vy);
-            if (lu < minHalf)
-            {
-                if (lv > 0f) { s.ux = -s.vy / lv * minHalf; s.uy = s.vx / lv * minHalf; }
-                else { s.ux = minHalf; s.uy = 0f; }
-                lu = minHalf;
-            }
-            if (lv < minHalf)
-            {
-                s.vx = -s.uy / lu * minHalf;
-                s.vy = s.ux / lu * minHalf;
-            }
             s.Bound();
             return s;
         }
