@@ -1,6 +1,5 @@
-// Stand-in for NGUI's TweenColor: tweens the colour of the object's UI Graphic, else its SpriteRenderer.
+// Stand-in for NGUI's TweenColor: tweens the colour of the object's SpriteRenderer.
 using UnityEngine;
-using UnityEngine.UI;
 
 public class TweenColor : UITweener
 {
@@ -14,12 +13,6 @@ public class TweenColor : UITweener
             from.g + (to.g - from.g) * factor,
             from.b + (to.b - from.b) * factor,
             from.a + (to.a - from.a) * factor);
-        Graphic graphic = GetComponent<Graphic>();
-        if (graphic != null)
-        {
-            graphic.color = value;
-            return;
-        }
         SpriteRenderer spriteRenderer = GetComponent<SpriteRenderer>();
         if (spriteRenderer != null)
         {

@@ -8,12 +8,10 @@ namespace Stark.Library
     {
         private bool mConsent;
 
-        private Action mInterstitialLoaded;
         private bool mInterstitialReady;
         private Action mInterstitialShowed;
         private Action mInterstitialClosed;
 
-        private Action mRewardLoaded;
         private bool mRewardReady;
         private Action mRewardShowed;
         private Action mRewardClosed;
@@ -37,14 +35,12 @@ namespace Stark.Library
 
         public void SetLoadInterstitialAdListener(Action onSuccess, Action<string> onFail)
         {
-            mInterstitialLoaded = onSuccess;
         }
 
         public void LoadInterstitialAd()
         {
             mInterstitialReady = true;
             Debug.Log("StandInBridge: interstitial ad loaded");
-            mInterstitialLoaded?.Invoke();
         }
 
         public bool IsInterstitialAdReady()
@@ -74,14 +70,12 @@ namespace Stark.Library
 
         public void SetLoadRewardAdListener(Action onSuccess, Action<string> onFail)
         {
-            mRewardLoaded = onSuccess;
         }
 
         public void LoadRewardAd()
         {
             mRewardReady = true;
             Debug.Log("StandInBridge: reward ad loaded");
-            mRewardLoaded?.Invoke();
         }
 
         public bool IsRewardAdReady()

@@ -9,9 +9,6 @@ namespace SuperScrollView
     {
         private Func<LoopListView2, int, LoopListViewItem2> mOnGetItemByIndex;
         private readonly List<LoopListViewItem2> mShownItems = new List<LoopListViewItem2>();
-        private readonly Dictionary<string, List<LoopListViewItem2>> mReleasedItems =
-            new Dictionary<string, List<LoopListViewItem2>>();
-        private readonly Dictionary<string, Transform> mTemplates = new Dictionary<string, Transform>();
 
         public void InitListView(int itemTotalCount, Func<LoopListView2, int, LoopListViewItem2> onGetItemByIndex)
         {
@@ -29,27 +26,7 @@ namespace SuperScrollView
 
         public LoopListViewItem2 NewListViewItem(string itemName)
         {
-            List<LoopListViewItem2> pool;
-            if (mReleasedItems.TryGetValue(itemName, out pool))
-            {
-                while (pool.Count > 0)
-                {
-                    LoopListViewItem2 reused = pool[0];
-                    pool.RemoveAt(0);
-                    if (reused != null)
-                    {
-                        reused.gameObject.SetActive(true);
-                        return reused;
-                    }
-                }
-            }
-
-            Transform template = FindTemplate(itemName);
-            if (template == null)
-            {
-                Debug.LogError("LoopListView2: no item template named " + itemName + " under " + gameObject.name);
-                return null;
-            }
+            Transform template = FindDescendant(transform, itemName);
             GameObject copy = Instantiate(template.gameObject);
             copy.transform.SetParent(Content());
             LoopListViewItem2 item = copy.GetComponent<LoopListViewItem2>();
@@ -57,7 +34,6 @@ namespace SuperScrollView
             {
                 item = copy.AddComponent<LoopListViewItem2>();
             }
-            item.ItemPrefabName = itemName;
             copy.SetActive(true);
             return item;
         }
@@ -95,37 +71,13 @@ namespace SuperScrollView
             {
                 return;
             }
-            item.gameObject.SetActive(false);
-            string key = item.ItemPrefabName ?? string.Empty;
-            List<LoopListViewItem2> pool;
-            if (!mReleasedItems.TryGetValue(key, out pool))
-            {
-                pool = new List<LoopListViewItem2>();
-                mReleasedItems[key] = pool;
-            }
-            pool.Add(item);
+            Destroy(item.gameObject);
         }
 
         private Transform Content()
         {
             Transform content = FindDescendant(transform, "Content");
             return content != null ? content : transform;
-        }
-
-        private Transform FindTemplate(string itemName)
-        {
-            Transform template;
-            if (!mTemplates.TryGetValue(itemName, out template) || template == null)
-            {
-                template = FindDescendant(transform, itemName);
-                if (template == null)
-                {
-                    return null;
-                }
-                template.gameObject.SetActive(false);
-                mTemplates[itemName] = template;
-            }
-            return template;
         }
 
         private static Transform FindDescendant(Transform root, string childName)

@@ -6,8 +6,5 @@ namespace SuperScrollView
     public class LoopListViewItem2 : MonoBehaviour
     {
         public bool IsInitHandlerCalled { get; set; }
-
-        // The template it was copied from (its pool).
-        public string ItemPrefabName { get; internal set; }
     }
 }

@@ -7,7 +7,6 @@ namespace UnityEngine
     public static class Application
     {
         private static string s_PersistentDataPath;
-        private static string s_Created;
 
         // The folder that holds Resources/.
         public static string dataPath
@@ -23,17 +22,9 @@ namespace UnityEngine
                 if (s_PersistentDataPath == null)
                 {
                     string root = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
-                    if (string.IsNullOrEmpty(root))
-                    {
-                        root = Path.GetTempPath();
-                    }
                     s_PersistentDataPath = Path.Combine(root, "DrawLineGame");
                 }
-                if (s_Created != s_PersistentDataPath)
-                {
-                    Directory.CreateDirectory(s_PersistentDataPath);
-                    s_Created = s_PersistentDataPath;
-                }
+                Directory.CreateDirectory(s_PersistentDataPath);
                 return s_PersistentDataPath;
             }
             set { s_PersistentDataPath = value; }

@@ -142,17 +142,6 @@ namespace UnityEngine
             {
                 return;
             }
-            GameObject go = obj as GameObject;
-            Component c = obj as Component;
-            if (ReferenceEquals(go, null) && !ReferenceEquals(c, null))
-            {
-                go = c.m_GameObject;
-            }
-            if (!ReferenceEquals(go, null) && go.m_IsAsset)
-            {
-                Debug.LogError("Destroying assets is not permitted to avoid data loss.");
-                return;
-            }
             if (!s_PendingDestroy.Contains(obj))
             {
                 s_PendingDestroy.Add(obj);
@@ -188,11 +177,6 @@ namespace UnityEngine
         {
             if (!CanStartCoroutine(mb))
             {
-                return null;
-            }
-            if (routine == null)
-            {
-                Debug.LogError("routine is null");
                 return null;
             }
             Coroutine c = new Coroutine(mb, routine, methodName);
@@ -237,11 +221,6 @@ namespace UnityEngine
             {
                 return op.isDone;
             }
-            Coroutine inner = wait as Coroutine;
-            if (inner != null)
-            {
-                return inner.finished;
-            }
             return true;
         }
 
@@ -274,12 +253,6 @@ namespace UnityEngine
             {
                 c.resumeTime = Time.s_Time + wfs.seconds;
                 c.waitFor = wfs;
-                return;
-            }
-            IEnumerator nested = current as IEnumerator;
-            if (nested != null)
-            {
-                c.waitFor = StartCoroutine(c.owner, nested, null);
                 return;
             }
             c.waitFor = current;

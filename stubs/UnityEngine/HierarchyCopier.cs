@@ -20,12 +20,6 @@ namespace UnityEngine
             {
                 sourceRoot = sourceComponent.m_GameObject;
             }
-            if (ReferenceEquals(sourceRoot, null))
-            {
-                Object asset = original.CloneAsset();
-                asset.name = original.name + "(Clone)";
-                return asset;
-            }
 
             Dictionary<Object, Object> map = new Dictionary<Object, Object>(ReferenceEqualityComparer.Instance);
             List<Component> sources = new List<Component>();

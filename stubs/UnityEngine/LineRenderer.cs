@@ -1,5 +1,4 @@
 // Stand-in for Unity's UnityEngine.LineRenderer (no Unity on this machine); keeps the points, draws nothing.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -13,12 +12,11 @@ namespace UnityEngine
             get { return m_Positions.Count; }
             set
             {
-                int n = Math.Max(0, value);
-                while (m_Positions.Count > n)
+                while (m_Positions.Count > value)
                 {
                     m_Positions.RemoveAt(m_Positions.Count - 1);
                 }
-                while (m_Positions.Count < n)
+                while (m_Positions.Count < value)
                 {
                     m_Positions.Add(Vector3.zero);
                 }
@@ -39,19 +37,11 @@ namespace UnityEngine
 
         public void SetPosition(int index, Vector3 position)
         {
-            if (index < 0 || index >= m_Positions.Count)
-            {
-                throw new ArgumentOutOfRangeException("index");
-            }
             m_Positions[index] = position;
         }
 
         public Vector3 GetPosition(int index)
         {
-            if (index < 0 || index >= m_Positions.Count)
-            {
-                throw new ArgumentOutOfRangeException("index");
-            }
             return m_Positions[index];
         }
     }

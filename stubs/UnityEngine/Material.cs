@@ -22,12 +22,5 @@ namespace UnityEngine
             Color c;
             return m_Colors.TryGetValue(name, out c) ? c : Color.white;
         }
-
-        internal override Object CloneAsset()
-        {
-            Material copy = new Material(name);
-            copy.m_Colors = new Dictionary<string, Color>(m_Colors);
-            return copy;
-        }
     }
 }

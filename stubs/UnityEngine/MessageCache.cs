@@ -1,6 +1,5 @@
 // Stand-in helper (not Unity API): per-type lookup of Unity message methods by name, cached.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Reflection;
 
@@ -34,10 +33,6 @@ namespace UnityEngine
                 m.onDisable = FindMethod(type, "OnDisable", false);
                 m.onDestroy = FindMethod(type, "OnDestroy", false);
                 m.onGUI = FindMethod(type, "OnGUI", false);
-                if (m.start != null && m.start.ReturnType != typeof(void) && !typeof(IEnumerator).IsAssignableFrom(m.start.ReturnType))
-                {
-                    m.start = null;
-                }
                 s_ByType[type] = m;
             }
             return m;

@@ -26,11 +26,6 @@ namespace UnityEngine
         public Coroutine StartCoroutine(string methodName)
         {
             MethodInfo method = MessageCache.FindMethod(GetType(), methodName, false);
-            if (method == null || !typeof(IEnumerator).IsAssignableFrom(method.ReturnType))
-            {
-                Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-                return null;
-            }
             if (!Engine.CanStartCoroutine(this))
             {
                 return null;

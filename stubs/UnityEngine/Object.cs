@@ -32,14 +32,6 @@ namespace UnityEngine
             return m_InstanceId;
         }
 
-        // Copy of a non-scene asset (Material, Sprite, ...) for Instantiate.
-        internal virtual Object CloneAsset()
-        {
-            Object copy = (Object)MemberwiseClone();
-            copy.m_InstanceId = ++s_NextId;
-            return copy;
-        }
-
         public static void Destroy(Object obj)
         {
             Engine.DestroyLater(obj);

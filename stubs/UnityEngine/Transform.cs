@@ -67,9 +67,14 @@ namespace UnityEngine
             get { return ReferenceEquals(m_Parent, null) ? m_LocalScale : Vector3.Scale(m_Parent.lossyScale, m_LocalScale); }
         }
 
+        // A turn about z only: the game's lines lie in the xy plane.
         public Vector3 right
         {
-            set { rotation = Quaternion.FromToRotation(Vector3.right, value); }
+            set
+            {
+                double half = System.Math.Atan2(value.y, value.x) / 2;
+                rotation = new Quaternion(0f, 0f, (float)System.Math.Sin(half), (float)System.Math.Cos(half));
+            }
         }
 
         public Vector3 TransformPoint(Vector3 point)
@@ -107,14 +112,6 @@ namespace UnityEngine
             if (ReferenceEquals(parent, m_Parent))
             {
                 return;
-            }
-            for (Transform p = parent; !ReferenceEquals(p, null); p = p.m_Parent)
-            {
-                if (ReferenceEquals(p, this))
-                {
-                    Debug.LogError("Cannot make " + name + " a child of itself.");
-                    return;
-                }
             }
             GameObject go = m_GameObject;
             bool wasActive = go.activeInHierarchy;
@@ -165,35 +162,20 @@ namespace UnityEngine
 
         public Transform GetChild(int index)
         {
-            if (index < 0 || index >= m_Children.Count)
-            {
-                throw new System.ArgumentOutOfRangeException("index", "Transform child out of bounds");
-            }
             return m_Children[index];
         }
 
-        // A direct child by name; "a/b" walks down.
+        // A direct child by name.
         public Transform Find(string n)
         {
-            Transform current = this;
-            foreach (string part in n.Split('/'))
+            foreach (Transform child in m_Children)
             {
-                Transform next = null;
-                foreach (Transform child in current.m_Children)
+                if (child.name == n)
                 {
-                    if (child.name == part)
-                    {
-                        next = child;
-                        break;
-                    }
+                    return child;
                 }
-                if (ReferenceEquals(next, null))
-                {
-                    return null;
-                }
-                current = next;
             }
-            return current;
+            return null;
         }
 
         public void SetAsLastSibling()

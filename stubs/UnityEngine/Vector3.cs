@@ -1,6 +1,5 @@
 // Stand-in for Unity's UnityEngine.Vector3 (no Unity on this machine).
 using System;
-using System.Globalization;
 
 namespace UnityEngine
 {
@@ -27,30 +26,8 @@ namespace UnityEngine
 
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
-        public static Vector3 up { get { return new Vector3(0f, 1f, 0f); } }
-        public static Vector3 right { get { return new Vector3(1f, 0f, 0f); } }
 
         public float sqrMagnitude { get { return x * x + y * y + z * z; } }
-        public float magnitude { get { return (float)Math.Sqrt(x * x + y * y + z * z); } }
-
-        public Vector3 normalized
-        {
-            get
-            {
-                float m = magnitude;
-                return m > 1E-05f ? new Vector3(x / m, y / m, z / m) : zero;
-            }
-        }
-
-        public static float Dot(Vector3 a, Vector3 b)
-        {
-            return a.x * b.x + a.y * b.y + a.z * b.z;
-        }
-
-        public static Vector3 Cross(Vector3 a, Vector3 b)
-        {
-            return new Vector3(a.y * b.z - a.z * b.y, a.z * b.x - a.x * b.z, a.x * b.y - a.y * b.x);
-        }
 
         public static Vector3 Scale(Vector3 a, Vector3 b)
         {
@@ -68,21 +45,6 @@ namespace UnityEngine
         public bool Equals(Vector3 other)
         {
             return x.Equals(other.x) && y.Equals(other.y) && z.Equals(other.z);
-        }
-
-        public override bool Equals(object other)
-        {
-            return other is Vector3 && Equals((Vector3)other);
-        }
-
-        public override int GetHashCode()
-        {
-            return x.GetHashCode() ^ (y.GetHashCode() << 2) ^ (z.GetHashCode() >> 2);
-        }
-
-        public override string ToString()
-        {
-            return string.Format(CultureInfo.InvariantCulture, "({0:F2}, {1:F2}, {2:F2})", x, y, z);
         }
     }
 }

@@ -1,5 +1,4 @@
 // Stand-in for Unity's UnityEngine.UI.VertexHelper (no Unity on this machine): a plain vertex and index store.
-using System;
 using System.Collections.Generic;
 
 namespace UnityEngine.UI
@@ -39,10 +38,6 @@ namespace UnityEngine.UI
         // One vertex per index: the triangle list.
         public void GetUIVertexStream(List<UIVertex> stream)
         {
-            if (stream == null)
-            {
-                throw new ArgumentNullException("stream");
-            }
             stream.Clear();
             foreach (int i in m_Indices)
             {
