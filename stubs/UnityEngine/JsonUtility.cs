@@ -21,7 +21,7 @@ namespace UnityEngine
             {
                 using (Utf8JsonWriter w = new Utf8JsonWriter(ms))
                 {
-                    WriteObject(w, obj, obj.GetType(), 0);
+                    WriteObject(w, obj, obj.GetType());
                 }
                 return Encoding.UTF8.GetString(ms.ToArray());
             }
@@ -33,16 +33,7 @@ namespace UnityEngine
             {
                 return default(T);
             }
-            JsonDocument doc;
-            try
-            {
-                doc = JsonDocument.Parse(json, PrefabLoader.Options);
-            }
-            catch (JsonException e)
-            {
-                throw new ArgumentException("JSON parse error: " + e.Message, e);
-            }
-            using (doc)
+            using (JsonDocument doc = JsonDocument.Parse(json, PrefabLoader.Options))
             {
                 if (doc.RootElement.ValueKind != JsonValueKind.Object)
                 {
@@ -54,25 +45,22 @@ namespace UnityEngine
             }
         }
 
-        private static void WriteObject(Utf8JsonWriter w, object obj, Type type, int depth)
+        private static void WriteObject(Utf8JsonWriter w, object obj, Type type)
         {
             w.WriteStartObject();
-            if (depth <= 10)
+            foreach (FieldInfo f in SerializationRules.SerializedFields(type))
             {
-                foreach (FieldInfo f in SerializationRules.SerializedFields(type))
+                if (SerializationRules.IsUnityEvent(f.FieldType))
                 {
-                    if (SerializationRules.IsUnityEvent(f.FieldType))
-                    {
-                        continue;
-                    }
-                    w.WritePropertyName(f.Name);
-                    WriteValue(w, f.GetValue(obj), f.FieldType, depth);
+                    continue;
                 }
+                w.WritePropertyName(f.Name);
+                WriteValue(w, f.GetValue(obj), f.FieldType);
             }
             w.WriteEndObject();
         }
 
-        private static void WriteValue(Utf8JsonWriter w, object value, Type type, int depth)
+        private static void WriteValue(Utf8JsonWriter w, object value, Type type)
         {
             if (type == typeof(string))
             {
@@ -84,31 +72,11 @@ namespace UnityEngine
             }
             else if (type == typeof(float))
             {
-                float f = (float)value;
-                w.WriteNumberValue(float.IsNaN(f) || float.IsInfinity(f) ? 0f : f);
-            }
-            else if (type == typeof(double))
-            {
-                double d = (double)value;
-                w.WriteNumberValue(double.IsNaN(d) || double.IsInfinity(d) ? 0.0 : d);
+                w.WriteNumberValue((float)value);
             }
             else if (type.IsEnum || type.IsPrimitive)
             {
-                if (type == typeof(ulong) || (type.IsEnum && Enum.GetUnderlyingType(type) == typeof(ulong)))
-                {
-                    w.WriteNumberValue(Convert.ToUInt64(value));
-                }
-                else
-                {
-                    w.WriteNumberValue(Convert.ToInt64(value));
-                }
-            }
-            else if (typeof(Object).IsAssignableFrom(type))
-            {
-                Object o = value as Object;
-                w.WriteStartObject();
-                w.WriteNumber("instanceID", o == null ? 0 : o.GetInstanceID());
-                w.WriteEndObject();
+                w.WriteNumberValue(Convert.ToInt64(value));
             }
             else if (type.IsArray || SerializationRules.IsList(type))
             {
@@ -118,14 +86,14 @@ namespace UnityEngine
                 {
                     foreach (object item in (IEnumerable)value)
                     {
-                        WriteValue(w, item, element, depth + 1);
+                        WriteValue(w, item, element);
                     }
                 }
                 w.WriteEndArray();
             }
             else
             {
-                WriteObject(w, value ?? SerializationRules.CreateInstance(type), type, depth + 1);
+                WriteObject(w, value ?? SerializationRules.CreateInstance(type), type);
             }
         }
 

@@ -11,11 +11,10 @@ namespace UnityEngine
     {
         private const string FileName = "PlayerPrefs.json";
 
-        // int or string values.
-        private static Dictionary<string, object> s_Values;
+        private static Dictionary<string, int> s_Values;
         private static string s_LoadedFrom;
 
-        private static Dictionary<string, object> Values
+        private static Dictionary<string, int> Values
         {
             get
             {
@@ -29,41 +28,27 @@ namespace UnityEngine
             }
         }
 
-        private static Dictionary<string, object> Read(string file)
+        private static Dictionary<string, int> Read(string file)
         {
-            Dictionary<string, object> values = new Dictionary<string, object>();
+            Dictionary<string, int> values = new Dictionary<string, int>();
             if (!File.Exists(file))
             {
                 return values;
             }
-            try
+            using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
             {
-                using (JsonDocument doc = JsonDocument.Parse(File.ReadAllText(file)))
+                foreach (JsonProperty p in doc.RootElement.EnumerateObject())
                 {
-                    foreach (JsonProperty p in doc.RootElement.EnumerateObject())
-                    {
-                        if (p.Value.ValueKind == JsonValueKind.Number)
-                        {
-                            int i;
-                            values[p.Name] = p.Value.TryGetInt32(out i) ? i : (int)p.Value.GetDouble();
-                        }
-                        else if (p.Value.ValueKind == JsonValueKind.String)
-                        {
-                            values[p.Name] = p.Value.GetString();
-                        }
-                    }
+                    int i;
+                    values[p.Name] = p.Value.TryGetInt32(out i) ? i : (int)p.Value.GetDouble();
                 }
-            }
-            catch (JsonException e)
-            {
-                Debug.LogError("PlayerPrefs: cannot read " + file + ": " + e.Message);
             }
             return values;
         }
 
         public static void Save()
         {
-            Dictionary<string, object> values = Values;
+            Dictionary<string, int> values = Values;
             string dir = s_LoadedFrom;
             Directory.CreateDirectory(dir);
             using (MemoryStream ms = new MemoryStream())
@@ -71,30 +56,20 @@ namespace UnityEngine
                 using (Utf8JsonWriter w = new Utf8JsonWriter(ms, new JsonWriterOptions { Indented = true }))
                 {
                     w.WriteStartObject();
-                    foreach (KeyValuePair<string, object> kv in values)
+                    foreach (KeyValuePair<string, int> kv in values)
                     {
-                        if (kv.Value is int)
-                        {
-                            w.WriteNumber(kv.Key, (int)kv.Value);
-                        }
-                        else
-                        {
-                            w.WriteString(kv.Key, (string)kv.Value);
-                        }
+                        w.WriteNumber(kv.Key, kv.Value);
                     }
                     w.WriteEndObject();
                 }
-                string file = Path.Combine(dir, FileName);
-                string temp = file + ".tmp";
-                File.WriteAllText(temp, Encoding.UTF8.GetString(ms.ToArray()));
-                File.Move(temp, file, true);
+                File.WriteAllText(Path.Combine(dir, FileName), Encoding.UTF8.GetString(ms.ToArray()));
             }
         }
 
         public static int GetInt(string key, int defaultValue = 0)
         {
-            object v;
-            return Values.TryGetValue(key, out v) && v is int ? (int)v : defaultValue;
+            int v;
+            return Values.TryGetValue(key, out v) ? v : defaultValue;
         }
 
         public static void SetInt(string key, int value)

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Text.Json;
 
 namespace UnityEngine
 {
@@ -15,11 +14,11 @@ namespace UnityEngine
         }
 
         private static readonly Dictionary<string, Entry> s_Cache = new Dictionary<string, Entry>();
-        private static readonly string[] TextExtensions = { ".json", ".txt", ".bytes" };
-        private static readonly string[] ImageExtensions = { ".png", ".jpg" };
+        private static readonly string[] TextExtensions = { ".json" };
+        private static readonly string[] ImageExtensions = { ".png" };
         private static readonly string[] AudioExtensions = { ".wav" };
         private static readonly string[] PrefabExtensions = { ".json" };
-        private static readonly string[] AnyExtensions = { ".json", ".txt", ".bytes", ".png", ".jpg", ".wav" };
+        private static readonly string[] AnyExtensions = { ".json", ".png", ".wav" };
 
         private static string Root
         {
@@ -59,26 +58,6 @@ namespace UnityEngine
                 }
                 return prefab.GetComponent(type);
             }
-            if (type == typeof(Object))
-            {
-                string file = FindFile(path, AnyExtensions);
-                if (file == null)
-                {
-                    return null;
-                }
-                switch (Path.GetExtension(file).ToLowerInvariant())
-                {
-                    case ".png":
-                    case ".jpg":
-                        return LoadFile(file, "sprite");
-                    case ".wav":
-                        return LoadFile(file, "audio");
-                    case ".json":
-                        return LoadFile(file, PrefabLoader.LooksLikePrefab(file) ? "prefab" : "text");
-                    default:
-                        return LoadFile(file, "text");
-                }
-            }
             return null;
         }
 
@@ -86,8 +65,8 @@ namespace UnityEngine
         public static T[] LoadAll<T>(string path) where T : Object
         {
             List<T> found = new List<T>();
-            string dir = FindPath(Root, (path ?? "").Trim('/'), null);
-            if (dir == null || !Directory.Exists(dir))
+            string dir = Path.Combine(Root, (path ?? "").Trim('/'));
+            if (!Directory.Exists(dir))
             {
                 return found.ToArray();
             }
@@ -120,53 +99,19 @@ namespace UnityEngine
             return new ResourceRequest(path, typeof(T));
         }
 
-        // The file for a Resources path with one of the extensions; names match case-insensitively as in Unity.
+        // The file for a Resources path with one of the extensions.
         private static string FindFile(string path, string[] extensions)
         {
             string relative = path.Replace('\\', '/').Trim('/');
             foreach (string ext in extensions)
             {
-                string file = FindPath(Root, relative, ext);
-                if (file != null && File.Exists(file))
+                string file = Path.Combine(Root, relative + ext);
+                if (File.Exists(file))
                 {
                     return file;
                 }
             }
             return null;
-        }
-
-        private static string FindPath(string root, string relative, string ext)
-        {
-            string exact = Path.Combine(root, relative + ext);
-            if (File.Exists(exact) || (ext == null && Directory.Exists(exact)))
-            {
-                return exact;
-            }
-            string current = root;
-            string[] parts = relative.Split('/');
-            for (int i = 0; i < parts.Length; i++)
-            {
-                string wanted = i == parts.Length - 1 ? parts[i] + ext : parts[i];
-                if (!Directory.Exists(current))
-                {
-                    return null;
-                }
-                string match = null;
-                foreach (string entry in Directory.EnumerateFileSystemEntries(current))
-                {
-                    if (string.Equals(Path.GetFileName(entry), wanted, StringComparison.OrdinalIgnoreCase))
-                    {
-                        match = entry;
-                        break;
-                    }
-                }
-                if (match == null)
-                {
-                    return null;
-                }
-                current = match;
-            }
-            return current;
         }
 
         private static Object LoadFile(string file, string kind)
@@ -184,37 +129,21 @@ namespace UnityEngine
             }
             string name = Path.GetFileNameWithoutExtension(file);
             Object asset = null;
-            try
+            switch (kind)
             {
-                switch (kind)
-                {
-                    case "text":
-                        asset = new TextAsset(File.ReadAllText(file));
-                        asset.name = name;
-                        break;
-                    case "sprite":
-                        asset = new Sprite(name);
-                        break;
-                    case "audio":
-                        asset = new AudioClip(name, AudioClip.WavLength(file));
-                        break;
-                    case "prefab":
-                        asset = PrefabLoader.Load(file, root =>
-                        {
-                            s_Cache[key] = new Entry { stamp = stamp, asset = root };
-                        });
-                        break;
-                }
-            }
-            catch (Exception e)
-            {
-                if (e is JsonException || e is IOException)
-                {
-                    Debug.LogError("Resources: cannot load " + file + ": " + e.Message);
-                    s_Cache.Remove(key);
-                    return null;
-                }
-                throw;
+                case "text":
+                    asset = new TextAsset(File.ReadAllText(file));
+                    asset.name = name;
+                    break;
+                case "sprite":
+                    asset = new Sprite(name);
+                    break;
+                case "audio":
+                    asset = new AudioClip(name, AudioClip.WavLength(file));
+                    break;
+                case "prefab":
+                    asset = PrefabLoader.Load(file);
+                    break;
             }
             s_Cache[key] = new Entry { stamp = stamp, asset = asset };
             return asset;

@@ -1,19 +1,17 @@
 // Stand-in for Unity's UnityEngine.Networking.UnityWebRequest (no Unity on this machine): a real HttpClient GET, run in the background.
 using System;
 using System.Net.Http;
-using System.Threading;
 using System.Threading.Tasks;
 
 namespace UnityEngine.Networking
 {
     public class UnityWebRequest : IDisposable
     {
-        private static readonly HttpClient s_Client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
+        private static readonly HttpClient s_Client = new HttpClient();
 
-        private readonly object m_Lock = new object();
-        private readonly CancellationTokenSource m_Cancel = new CancellationTokenSource();
         private UnityWebRequestAsyncOperation m_Operation;
-        private bool m_Done;
+        // Set last by the background task; the other results are read only once it is true.
+        private volatile bool m_Done;
         private bool m_NetworkError;
         private bool m_HttpError;
         private string m_Error;
@@ -24,7 +22,7 @@ namespace UnityEngine.Networking
             downloadHandler = new DownloadHandler();
         }
 
-        public string url { get; set; }
+        public string url { get; }
 
         public DownloadHandler downloadHandler { get; set; }
 
@@ -35,22 +33,22 @@ namespace UnityEngine.Networking
 
         public bool isDone
         {
-            get { lock (m_Lock) { return m_Done; } }
+            get { return m_Done; }
         }
 
         public bool isNetworkError
         {
-            get { lock (m_Lock) { return m_NetworkError; } }
+            get { return m_NetworkError; }
         }
 
         public bool isHttpError
         {
-            get { lock (m_Lock) { return m_HttpError; } }
+            get { return m_HttpError; }
         }
 
         public string error
         {
-            get { lock (m_Lock) { return m_Error; } }
+            get { return m_Error; }
         }
 
         // Starts the request once.
@@ -71,7 +69,7 @@ namespace UnityEngine.Networking
             bool network = false, http = false;
             try
             {
-                using (HttpResponseMessage response = await s_Client.GetAsync(url, m_Cancel.Token).ConfigureAwait(false))
+                using (HttpResponseMessage response = await s_Client.GetAsync(url).ConfigureAwait(false))
                 {
                     body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                     if (!response.IsSuccessStatusCode)
@@ -84,25 +82,21 @@ namespace UnityEngine.Networking
             catch (Exception e)
             {
                 network = true;
-                error = e is TaskCanceledException && !m_Cancel.IsCancellationRequested ? "Request timeout" : e.Message;
+                error = e.Message;
             }
-            lock (m_Lock)
+            m_NetworkError = network;
+            m_HttpError = http;
+            m_Error = error;
+            if (downloadHandler != null)
             {
-                m_NetworkError = network;
-                m_HttpError = http;
-                m_Error = error;
-                if (downloadHandler != null)
-                {
-                    downloadHandler.text = body;
-                }
-                m_Done = true;
+                downloadHandler.text = body;
             }
+            m_Done = true;
         }
 
-        // Aborts a request still running.
+        // Nothing to release; the request runs to its end.
         public void Dispose()
         {
-            m_Cancel.Cancel();
         }
     }
 }
