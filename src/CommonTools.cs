@@ -5,7 +5,7 @@ using UnityEngine;
 public static class CommonTools
 {
     /// <summary>
-    /// Plays Sound/Button; does nothing when the clip is missing or sound is off.
+    /// Plays Sound/Button; does nothing when sound is off.
     /// </summary>
     public static void PlayButtonSound()
     {
@@ -13,30 +13,16 @@ public static class CommonTools
     }
 
     /// <summary>
-    /// "RRGGBB" or "RRGGBBAA", with or without a leading '#'; anything else gives white.
+    /// "RRGGBB".
     /// </summary>
     public static Color HexToColor(string hex)
     {
-        if (hex == null)
+        float[] values = new float[3];
+        for (int i = 0; i < 3; i++)
         {
-            return Color.white;
+            values[i] = int.Parse(hex.Substring(i * 2, 2), NumberStyles.HexNumber) / 255f;
         }
-        hex = hex.Trim().TrimStart('#');
-        if (hex.Length != 6 && hex.Length != 8)
-        {
-            return Color.white;
-        }
-        float[] values = { 1f, 1f, 1f, 1f };
-        for (int i = 0; i < hex.Length / 2; i++)
-        {
-            int value;
-            if (!int.TryParse(hex.Substring(i * 2, 2), NumberStyles.HexNumber, CultureInfo.InvariantCulture, out value))
-            {
-                return Color.white;
-            }
-            values[i] = value / 255f;
-        }
-        return new Color(values[0], values[1], values[2], values[3]);
+        return new Color(values[0], values[1], values[2], 1f);
     }
 
     public static Color StringToColor(string hex)

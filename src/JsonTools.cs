@@ -22,12 +22,10 @@ public static class JsonTools
     }
 
     /// <summary>
-    /// Writes GetJsonData() to GetJsonFilePath(), creating the folder when needed.
+    /// Writes GetJsonData() to GetJsonFilePath().
     /// </summary>
     public static void SaveJsonData(JsonBase data)
     {
-        string path = data.GetJsonFilePath();
-        Directory.CreateDirectory(Path.GetDirectoryName(path));
-        File.WriteAllText(path, data.GetJsonData());
+        File.WriteAllText(data.GetJsonFilePath(), data.GetJsonData());
     }
 }

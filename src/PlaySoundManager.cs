@@ -33,10 +33,6 @@ public class PlaySoundManager : MonoBehaviour
     public void PlayMusic(string name)
     {
         AudioClip clip = ResourceManager.Load<AudioClip>("Music/" + name);
-        if (clip == null)
-        {
-            return;
-        }
         if (musicSource == null)
         {
             musicSource = gameObject.AddComponent<AudioSource>();
@@ -78,7 +74,7 @@ public class PlaySoundManager : MonoBehaviour
 
     public AudioSource PlayAudio(AudioClip clip, float volume, bool loop)
     {
-        if (!isSoundOn || clip == null)
+        if (!isSoundOn)
         {
             return null;
         }

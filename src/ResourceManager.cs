@@ -32,13 +32,7 @@ public class ResourceManager : MonoBehaviour
 
     private static IEnumerator LoadRoutine(string path, ResourceRequest request, ResourcesFinished callback)
     {
-        if (request != null)
-        {
-            yield return request;
-        }
-        if (callback != null)
-        {
-            callback(path, request != null ? request.asset : null);
-        }
+        yield return request;
+        callback(path, request.asset);
     }
 }

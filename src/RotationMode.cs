@@ -27,11 +27,6 @@ public class RotationMode : MonoBehaviour
 
     void Update()
     {
-        if (target == null)
-        {
-            Destroy(gameObject);
-            return;
-        }
         elapsed += Time.deltaTime;
         float t = Mathf.Clamp01(elapsed / duration);
         float rest = 1f - t;

@@ -13,15 +13,6 @@ public class UIManager : SingletonSelf<UIManager>
     private Dictionary<string, UIMediator> views = new Dictionary<string, UIMediator>();
     private HashSet<string> openViews = new HashSet<string>();
 
-    public override void Awake()
-    {
-        base.Awake();
-        if (root == null)
-        {
-            root = transform;
-        }
-    }
-
     public void RegisterType()
     {
         viewNames.Add(typeof(StartView).ToString());
@@ -43,7 +34,6 @@ public class UIManager : SingletonSelf<UIManager>
     {
         if (!viewNames.Contains(name))
         {
-            Debug.LogError("UIManager: view not registered: " + name);
             return null;
         }
         if (openViews.Contains(name))
@@ -55,13 +45,7 @@ public class UIManager : SingletonSelf<UIManager>
         views.TryGetValue(name, out mediator);
         if (mediator == null)
         {
-            UIMediator prefab = ResourceManager.Load<UIMediator>(path + name);
-            if (prefab == null)
-            {
-                Debug.LogError("UIManager: no view prefab at " + path + name);
-                return null;
-            }
-            mediator = Instantiate(prefab);
+            mediator = Instantiate(ResourceManager.Load<UIMediator>(path + name));
             mediator.transform.SetParent(root);
             mediator.transform.localPosition = Vector3.zero;
             mediator.transform.localScale = Vector3.one;
@@ -83,12 +67,7 @@ public class UIManager : SingletonSelf<UIManager>
         {
             return;
         }
-        UIMediator mediator;
-        views.TryGetValue(name, out mediator);
-        if (mediator == null)
-        {
-            return;
-        }
+        UIMediator mediator = views[name];
         mediator.OnClose();
         SingletonClass<MediatorMgr>.Instance.RemoveMediator(mediator.MediatorName);
         mediator.gameObject.SetActive(false);

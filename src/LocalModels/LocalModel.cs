@@ -52,26 +52,13 @@ namespace LocalModels
 
             string filename = GetBuilder().GetFilename();
             TextAsset asset = Resources.Load<TextAsset>("Data/" + filename);
-            if (asset == null)
-            {
-                Debug.LogError("LocalModel: table not found: Data/" + filename);
-                return;
-            }
 
             // JsonUtility reads objects only, so the file's top-level array is wrapped.
             Table table = JsonUtility.FromJson<Table>("{\"items\":" + asset.text + "}");
-            if (table == null || table.items == null)
-            {
-                return;
-            }
 
             for (int i = 0; i < table.items.Count; i++)
             {
                 TBean bean = table.items[i];
-                if (bean == null)
-                {
-                    continue;
-                }
                 rows.Add(bean);
                 rowsByKey[GetBeanKey(bean)] = bean;
             }

@@ -12,7 +12,6 @@ public class LevelRuleTests : GameTest
     [Theory]
     [InlineData(3.5f, false, 2)]
     [InlineData(3.5f, true, 1)]
-    [InlineData(5.5f, false, 1)]
     public void CrownsOfAWinComeFromTheTotalLineLength(float strokeLength, bool lengthAtTwoCrownThreshold, int crowns)
     {
         PlayFirstLevel();

@@ -1,11 +1,10 @@
 using System.Collections.Generic;
 using System.Linq;
-using LocalModels.Bean;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Rules under the reward jobs: a purchase without enough gold, the weighted wheel pick, the video reward pool.</summary>
+/// <summary>Rules under the reward jobs: a purchase without enough gold, the video reward pool.</summary>
 public class RewardRuleTests : GameTest
 {
     [Fact]
@@ -25,37 +24,6 @@ public class RewardRuleTests : GameTest
         Assert.Null(Object.FindObjectOfType<RewardBoxView>());
         Assert.Equal("200", TextOf(shop, "lblMoneyW3"));
         Assert.Equal(Color.red, shop.GetComponentsInChildren<Text>().First(t => t.name == "lblMoneyW3").color);
-    }
-
-    [Fact]
-    public void WheelPicksTheSlotWhoseCumulativeWeightHoldsTheDraw()
-    {
-        Boot();
-        TurntableView wheel = (TurntableView)UIManager.Instance.OpenUI("TurntableView", "Prefabs/UI/", null, null);
-        IList<Turntable_Award> slots = DataModuleManager.Instance.GetDataModule<TurntableDataModule>().GetAllItems();
-        int sum = slots.Sum(s => s.power);
-
-        for (int slot = 0; slot < slots.Count; slot++)
-        {
-            // A seed whose draw in [0, sum) falls in this slot's span of the cumulative weights.
-            int low = slots.Take(slot).Sum(s => s.power);
-            int seed = Enumerable.Range(0, 10000).First(s =>
-            {
-                Random.InitState(s);
-                int draw = Random.Range(0, sum);
-                return draw >= low && draw < low + slots[slot].power;
-            });
-            int gold = GameManager.Instance.Gold;
-            Random.InitState(seed);
-
-            Click("BtnStart");
-            Run("wait 2.5");
-
-            Assert.Equal(slot, wheel.mIndex);
-            Assert.Equal(60f * slot, wheel.transform.Find("GroupRotate").localEulerAngles.z, 1);
-            Assert.Equal(gold + slots[slot].num, GameManager.Instance.Gold);
-            Click("BtnVideo");
-        }
     }
 
     [Fact]

@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.Linq;
+using LocalModels.Bean;
 using Stark.Library;
 using UnityEngine;
 using UnityEngine.UI;
@@ -142,7 +144,7 @@ public class RewardTests : GameTest
     }
 
     [Fact]
-    public void WheelSpinsToTheDrawnSlotAndPaysItsGold()
+    public void WheelSpinsToTheSlotWhoseCumulativeWeightHoldsTheDrawAndPaysItsGold()
     {
         PlayFirstLevel();
         LeaveOnlyWheelInPool();
@@ -155,22 +157,34 @@ public class RewardTests : GameTest
         Assert.True(IsOpen<TurntableView>());
         Assert.Equal("10 20 30 50 100 200", string.Join(" ", Enumerable.Range(1, 6).Select(i => TextOf(wheel, "lblNum" + i))));
         GameObject close = Child(wheel, "BtnClose");
+        IList<Turntable_Award> slots = DataModuleManager.Instance.GetDataModule<TurntableDataModule>().GetAllItems();
+        int sum = slots.Sum(s => s.power);
 
-        for (int spin = 0; spin < 2; spin++)
+        for (int slot = 0; slot < slots.Count; slot++)
         {
+            // A seed whose draw in [0, sum) falls in this slot's span of the cumulative weights.
+            int low = slots.Take(slot).Sum(s => s.power);
+            int seed = Enumerable.Range(0, 10000).First(s =>
+            {
+                Random.InitState(s);
+                int draw = Random.Range(0, sum);
+                return draw >= low && draw < low + slots[slot].power;
+            });
             int gold = GameManager.Instance.Gold;
+            Random.InitState(seed);
+
             Click("BtnStart");
             Assert.False(Child(wheel, "BtnVideo").activeSelf);
             Run("wait 2.5");
-            int slot = wheel.mIndex;
+            Assert.Equal(slot, wheel.mIndex);
             Assert.Equal(60f * slot, Child(wheel, "GroupRotate").transform.localEulerAngles.z, 1);
-            Assert.Equal(gold + int.Parse(TextOf(wheel, "lblNum" + (slot + 1))), GameManager.Instance.Gold);
+            Assert.Equal(gold + slots[slot].num, GameManager.Instance.Gold);
             Assert.Equal(GameManager.Instance.Gold.ToString(), TextOf(wheel, "lblGoldValue"));
             Assert.True(Child(wheel, "BtnVideo").activeSelf);
             Assert.False(close.activeSelf);
             Run("wait 2");
             Assert.True(close.activeSelf);
-            if (spin == 0)
+            if (slot < slots.Count - 1)
             {
                 Click("BtnVideo");
                 Assert.False(Child(wheel, "BtnVideo").activeSelf || close.activeSelf);

@@ -12,7 +12,7 @@ namespace LocalModels.Bean
         /// <summary>ItemTempType number</summary>
         public int Type;
         /// <summary>Sprite name under Texture/, or a hex colour ("3FA9F5") for water</summary>
-        public string Icon = string.Empty;
+        public string Icon;
         /// <summary>1 = the type's default item, owned from the start</summary>
         public int IsNormar;
 

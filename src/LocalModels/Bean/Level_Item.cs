@@ -12,7 +12,7 @@ namespace LocalModels.Bean
         public int Level;
         public int Map;
         /// <summary>Line length per crown, "id,value;id,value" (GameLine units: world distance x 10)</summary>
-        public string Crown = string.Empty;
+        public string Crown;
         /// <summary>The level that must be passed first; 0 = open from the start</summary>
         public int UnlockPreposition;
         /// <summary>1 = guide level (shows Json/LinePrompt/Line&lt;Map&gt;)</summary>

@@ -9,7 +9,7 @@ namespace LocalModels.Bean
     public class Turntable_Award : LocalBean, BeanBuilder
     {
         public int ID;
-        public string Icon = string.Empty;
+        public string Icon;
         /// <summary>3 = gold prize (num is paid); 1 = Icon is also a hex colour tint</summary>
         public int Type;
         public int num;
