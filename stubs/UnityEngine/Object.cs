@@ -5,9 +5,6 @@ namespace UnityEngine
 {
     public class Object
     {
-        private static int s_NextId;
-
-        private int m_InstanceId = ++s_NextId;
         private string m_Name;
         internal bool m_Destroyed;
 
@@ -25,11 +22,6 @@ namespace UnityEngine
         internal virtual void SetName(string value)
         {
             m_Name = value;
-        }
-
-        public int GetInstanceID()
-        {
-            return m_InstanceId;
         }
 
         public static void Destroy(Object obj)
@@ -129,7 +121,7 @@ namespace UnityEngine
 
         public override int GetHashCode()
         {
-            return m_InstanceId;
+            return base.GetHashCode();
         }
 
         public override string ToString()
