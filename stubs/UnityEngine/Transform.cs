@@ -72,8 +72,7 @@ namespace UnityEngine
         {
             set
             {
-                double half = System.Math.Atan2(value.y, value.x) / 2;
-                rotation = new Quaternion(0f, 0f, (float)System.Math.Sin(half), (float)System.Math.Cos(half));
+                rotation = Quaternion.Euler(0f, 0f, (float)(System.Math.Atan2(value.y, value.x) * 180.0 / System.Math.PI));
             }
         }
 

@@ -89,7 +89,7 @@ namespace UnityEngine
             {
                 float x, y;
                 q.Closest(p.cx, p.cy, out x, out y);
-                float sign = q.SignedDistance(p.cx, p.cy) < 0f ? -1f : 1f;
+                float sign = q.Contains(p.cx, p.cy) ? -1f : 1f;
                 nx = (p.cx - x) * sign; ny = (p.cy - y) * sign;
             }
             else if (q.circle)
@@ -135,32 +135,46 @@ namespace UnityEngine
         // Box only: distance from a point to the box outline, negative inside.
         private float SignedDistance(float px, float py)
         {
-            float s, t;
-            ToLocal(px - cx, py - cy, out s, out t);
             float x, y;
             Closest(px, py, out x, out y);
             float dist = Len(px - x, py - y);
-            bool inside = Math.Abs(s) <= 1f && Math.Abs(t) <= 1f;
-            return inside ? -dist : dist;
+            return Contains(px, py) ? -dist : dist;
+        }
+
+        // Box only: whether a point lies inside the box.
+        private bool Contains(float px, float py)
+        {
+            float s, t;
+            ToLocal(px - cx, py - cy, out s, out t);
+            return Math.Abs(s) <= 1f && Math.Abs(t) <= 1f;
         }
 
         // Box only: the nearest point of the box outline to a point.
         private void Closest(float px, float py, out float x, out float y)
         {
-            float[] corners = { cx - ux - vx, cy - uy - vy, cx + ux - vx, cy + uy - vy, cx + ux + vx, cy + uy + vy, cx - ux + vx, cy - uy + vy };
-            x = px; y = py;
+            float ax = cx - ux - vx, ay = cy - uy - vy;
+            float bx = cx + ux - vx, by = cy + uy - vy;
+            float ccx = cx + ux + vx, ccy = cy + uy + vy;
+            float dx = cx - ux + vx, dy = cy - uy + vy;
             float best = float.PositiveInfinity;
-            for (int i = 0; i < 8; i += 2)
+            x = px; y = py;
+            Nearer(px, py, ax, ay, bx, by, ref best, ref x, ref y);
+            Nearer(px, py, bx, by, ccx, ccy, ref best, ref x, ref y);
+            Nearer(px, py, ccx, ccy, dx, dy, ref best, ref x, ref y);
+            Nearer(px, py, dx, dy, ax, ay, ref best, ref x, ref y);
+        }
+
+        // Keeps the nearest point of segment a-b to p when it is nearer than the best so far.
+        private static void Nearer(float px, float py, float ax, float ay, float bx, float by, ref float best, ref float x, ref float y)
+        {
+            float ex = bx - ax, ey = by - ay;
+            float l2 = ex * ex + ey * ey;
+            float k = l2 > 0f ? Math.Max(0f, Math.Min(1f, ((px - ax) * ex + (py - ay) * ey) / l2)) : 0f;
+            float d = Len(px - (ax + ex * k), py - (ay + ey * k));
+            if (d < best)
             {
-                float ax = corners[i], ay = corners[i + 1], ex = corners[(i + 2) % 8] - ax, ey = corners[(i + 3) % 8] - ay;
-                float l2 = ex * ex + ey * ey;
-                float k = l2 > 0f ? Math.Max(0f, Math.Min(1f, ((px - ax) * ex + (py - ay) * ey) / l2)) : 0f;
-                float d = Len(px - (ax + ex * k), py - (ay + ey * k));
-                if (d < best)
-                {
-                    best = d;
-                    x = ax + ex * k; y = ay + ey * k;
-                }
+                best = d;
+                x = ax + ex * k; y = ay + ey * k;
             }
         }
 
