@@ -121,8 +121,8 @@ public static class Program
         {
             return "no button \"" + target + "\" on the screen\n";
         }
-        // As in Unity, a button whose component is disabled takes no click.
-        if (!button.gameObject.activeInHierarchy || !button.enabled || !button.interactable)
+        // As in Unity, a button whose component is disabled, or that is scaled to nothing, takes no click.
+        if (!button.gameObject.activeInHierarchy || !button.enabled || !button.interactable || ScreenPrinter.ScaledToZero(button))
         {
             return "button " + button.name + " is not clickable now\n";
         }

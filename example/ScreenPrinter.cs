@@ -63,6 +63,15 @@ public static class ScreenPrinter
     }
 
     /// <summary>
+    /// A button scaled to 0 on x or y has no area, so no touch can press it.
+    /// </summary>
+    public static bool ScaledToZero(Button button)
+    {
+        Vector3 scale = button.transform.lossyScale;
+        return scale.x == 0f || scale.y == 0f;
+    }
+
+    /// <summary>
     /// The active buttons of one view.
     /// </summary>
     public static List<Button> ButtonsOf(Transform view)
@@ -149,6 +158,10 @@ public static class ScreenPrinter
             if (!button.enabled || !button.interactable)
             {
                 line += " (not interactable)";
+            }
+            if (ScaledToZero(button))
+            {
+                line += " (scaled to 0)";
             }
             sb.AppendLine(line);
         }

@@ -205,9 +205,14 @@ public class RewardTests : GameTest
         Win();
         Click("btnVideoReward");
         Run("wait 1");
-        Click("BtnStart");
-        string screen = Run("wait 2.5");
         int gold = GameManager.Instance.Gold;
+        Click("BtnStart");
+        // While the wheel turns, the start button is scaled to 0: a second press must not start a second paid spin.
+        Assert.Contains("not clickable", Run("click BtnStart"));
+        string screen = Run("wait 2.5");
+        TurntableView wheel = View<TurntableView>();
+        Assert.Equal(gold + DataModuleManager.Instance.GetDataModule<TurntableDataModule>().GetAllItems()[wheel.mIndex].num, GameManager.Instance.Gold);
+        gold = GameManager.Instance.Gold;
 
         Assert.Contains("BtnStart (not interactable)", screen);
         Assert.Contains("[-] btnNextLevel", screen);
