@@ -59,8 +59,8 @@ public class DrawLineManager : MonoBehaviour
     {
         get { return isDrawLineEnable; }
         // Turning drawing off keeps an in-progress line by adding it to listLine, so it counts in
-        // GetAllLineLength and ClearAll.
-        set { isDrawLineEnable = value; if (!isDrawLineEnable && currentLineRenderer != null && currentLineRenderer.lineRenderer != null) { listLine.Add(currentLineRenderer); } }
+        // GetAllLineLength and ClearAll; the stroke then lets go of it, so it is added only once.
+        set { isDrawLineEnable = value; if (!isDrawLineEnable && currentLineRenderer != null && currentLineRenderer.lineRenderer != null) { listLine.Add(currentLineRenderer); currentLineRenderer = null; } }
     }
     // Update is called once per frame
     void Update()
@@ -492,7 +492,10 @@ public class DrawLineManager : MonoBehaviour
             {
                 if (isOperaPaint)
                 {
-                    EventDispatcher.Instance.InvokeTrigger("Event_StartTouch", newPoints[0]);
+                    // Sent in canvas-local coordinates, as OnTouchStart sends it.
+                    Vector2 startPos;
+                    RectTransformUtility.ScreenPointToLocalPointInRectangle(SingletonSelf<UIManager>.Instance.root as RectTransform, Camera.main.WorldToScreenPoint(new Vector2(newPoints[0].x - offset_Camera_x, newPoints[0].y)), SingletonSelf<UIManager>.Instance.root.GetComponent<Canvas>().worldCamera, out startPos);
+                    EventDispatcher.Instance.InvokeTrigger("Event_StartTouch", startPos);
                     float distance = 0f;
                     float time = 1f;
                     while (distance <= time)

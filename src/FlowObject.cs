@@ -36,13 +36,13 @@ public class FlowObject : ObsRigidbody, ICollisionEnter2D, ICollisionExit2D, ITr
         if (parent != null)
         {
             var dir = Vector2.zero;
-            // Euler angles are compared exactly, so a parent at 89.9 degrees falls through to the
-            // downward push.
-            if (Mathf.Abs(parent.localEulerAngles.z) == 90)
+            // Euler angles read back from the rotation are slightly off, so they are compared
+            // approximately.
+            if (Mathf.Approximately(Mathf.Abs(parent.localEulerAngles.z), 90))
             {
                 dir = new Vector2(Mathf.Sign(parent.localRotation.z) * speed_x, Random.Range(-0.1f, 0.1f));
             }
-            else if (Mathf.Abs(parent.localEulerAngles.z) == 270)
+            else if (Mathf.Approximately(Mathf.Abs(parent.localEulerAngles.z), 270))
             {
                 dir = new Vector2(-speed_x, Random.Range(-0.1f, 0.1f));
             }

@@ -119,4 +119,9 @@ public class LevelView : UIMediator
     {
         base.OnClose();
     }
+
+    private void OnDestroy()
+    {
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_RefreshLevelItem", OnRefreshItemByIndex);
+    }
 }

@@ -18,9 +18,9 @@ public class LoadAsyncTask : MonoBehaviour
 
     void Update()
     {
-        if (isEnable && rr != null && ProcessEvent != null)
+        if (isEnable && rr != null)
         {
-            ProcessEvent(rr.progress);
+            if (ProcessEvent != null) { ProcessEvent(rr.progress); }
             if (rr.progress == 1)
             {
                 // Cleared before starting the coroutine so later frames neither report progress

@@ -28,6 +28,11 @@ public class MainCoffeeAni : MonoBehaviour
         SetWaterColor(itd.Data.Icon);
     }
 
+    void OnDestroy()
+    {
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_SelectWaterColorChange", SetWaterColor);
+    }
+
     public void SetWaterColor(object value)
     {
         var color = CommonTools.HexToColor((string) value);

@@ -103,8 +103,8 @@ public class PlayView : UIMediator
 
         finger = FindComponet<Transform>("picFinger");
 
-        // Registered at bind time rather than in OnRegister, and not removed in OnUnRegister, so
-        // coin updates keep arriving while the view is unregistered.
+        // Registered at bind time rather than in OnRegister, and removed only at destroy, so coin
+        // updates keep arriving while the view is unregistered.
         EventDispatcher.Instance.AddListenerTrigger("Event_GoldChange", OnGoldChange);
     }
 
@@ -420,6 +420,11 @@ public class PlayView : UIMediator
         EventDispatcher.Instance.RemoveListenerTrigger("OnViewVideo", OnViewVideoCallBack);
         EventDispatcher.Instance.RemoveListenerTrigger("Event_RefreshGameState", OnRefreshGameState);
         EventDispatcher.Instance.RemoveListenerTrigger("Event_TimerOut", OnTimerEvent);
+    }
+
+    private void OnDestroy()
+    {
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_GoldChange", OnGoldChange);
     }
 
     void OnRefreshGameState(object obj)

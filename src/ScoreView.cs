@@ -43,7 +43,7 @@ public class ScoreView : UIMediator
     /// Set on the reward button and cleared after one reward, so the shared "OnViewVideo" event
     /// grants this screen's prize at most once per click.
     /// </summary>
-    bool isClickVideo = true;
+    bool isClickVideo = false;
 
     GameObject groupVideoRewward;
     Button btnVideoReward;
@@ -124,8 +124,8 @@ public class ScoreView : UIMediator
 
         RewardTurntable = FindComponet<Transform>("RewardTurntable");
 
-        // Registered on every BindElement call; OnOpen also calls the handler directly, so the
-        // label is right even before any gold event.
+        // Registered on every BindElement call and removed at destroy; OnOpen also calls the
+        // handler directly, so the label is right even before any gold event.
         EventDispatcher.Instance.AddListenerTrigger("Event_GoldChange", OnGoldChange);
 
         SetBtnFunc(btnNextLevel, OnBtnNextLevelClick);
@@ -315,6 +315,11 @@ public class ScoreView : UIMediator
     {
         base.OnUnRegister();
         EventDispatcher.Instance.RemoveListenerTrigger("OnViewVideo", OnViewVideoCallBack);
+    }
+
+    private void OnDestroy()
+    {
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_GoldChange", OnGoldChange);
     }
 
     /// <summary>

@@ -79,11 +79,11 @@ public class ShopView : UIMediator
         // The event payload must be an ItemTempType, because OnRefreshItemByIndex casts it.
         EventDispatcher.Instance.AddListenerTrigger("Event_SelectItemID", OnRefreshItemByIndex);
 
-        // The list views are started with item counts, not row counts, so they can ask for rows
-        // past the data; SetItem hides those slots.
-        waterList.InitListView(waterListCount, OnGetItemByIndexForWater);
-        penList.InitListView(penListCount, OnGetItemByIndexForPen);
-        flowerList.InitListView(flowerListCount, OnGetItemByIndexForFlower);
+        // The list views are started with row counts, three items a row; SetItem hides the slots
+        // past the data in the last row.
+        waterList.InitListView((waterListCount + 2) / 3, OnGetItemByIndexForWater);
+        penList.InitListView((penListCount + 2) / 3, OnGetItemByIndexForPen);
+        flowerList.InitListView((flowerListCount + 2) / 3, OnGetItemByIndexForFlower);
 
         OpenList(ListType.Water);
 
@@ -244,6 +244,12 @@ public class ShopView : UIMediator
     public override void OnClose()
     {
         base.OnClose();
+    }
+
+    private void OnDestroy()
+    {
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_SelectItemID", OnRefreshItemByIndex);
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_GoldChange", OnGoldChange);
     }
 
     /// <summary>

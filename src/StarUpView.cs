@@ -46,6 +46,11 @@ public class StarUpView : UIMediator
 
     void OnBtnCollectClick()
     {
+        // Taps while the ad is on its way are ignored.
+        if (!canClickVideo)
+        {
+            return;
+        }
         FlurryTools.m_instance.FlurryLogEvent(BuryingPointList.Video_GetStarClickCount, DataModuleManager.Instance.GetDataModule<LevelDataModule>().NowSelectLevel.ToString(), true);
         if (SDKManager.Instance.IsRewardAdReady(true))
         {

@@ -76,6 +76,11 @@ public class StartView : UIMediator
         base.OnUnRegister();
     }
 
+    private void OnDestroy()
+    {
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_GoldChange", OnGoldChange);
+    }
+
     private void OnGoldChange(object value)
     {
         lblGoldValue.text = GameManager.Instance.Gold.ToString();

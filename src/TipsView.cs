@@ -27,12 +27,13 @@ public class TipsView : MonoBehaviour
         // Moved to the last sibling so the tip draws above the other UI under the root.
         this.transform.SetAsLastSibling();
         lblText.text = text;
+        // A timer left from an earlier tip is stopped, so each tip gets its full two seconds.
+        StopAllCoroutines();
         StartCoroutine(YieldClose());
     }
 
     /// <summary>
-    /// Hides the tip after 2 seconds. Showing it again starts another timer without stopping the
-    /// earlier one.
+    /// Hides the tip after 2 seconds; showing it again restarts the timer.
     /// </summary>
     IEnumerator YieldClose()
     {

@@ -71,6 +71,8 @@ public class Typewriter : MonoBehaviour
 
     public void ToPrinter(string conText, System.Action ac = null)
     {
+        // A run still typing is stopped first, so only one coroutine writes and calls ac.
+        StopAll();
         con = conText;
         this.ac = ac;
         StartCoroutine(StartWrite());
@@ -78,8 +80,8 @@ public class Typewriter : MonoBehaviour
 
     IEnumerator StartWrite()
     {
-        // One character per 1/sp seconds; with sp = 1, a 10-character string takes ten seconds.
-        float sp = 1;
+        // One character per 1/sp seconds; with speed = 10, a 10-character string takes one second.
+        float sp = speed;
         isWriting = true;
         int curPos = 0;
         int length = con.Length;

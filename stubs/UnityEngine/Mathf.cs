@@ -24,6 +24,12 @@ namespace UnityEngine
             return value > max ? max : value;
         }
 
+        // Equal within a millionth of the larger value, for floats that went through a round trip.
+        public static bool Approximately(float a, float b)
+        {
+            return Math.Abs(a - b) <= Math.Max(Math.Abs(a), Math.Abs(b)) * 1E-06f;
+        }
+
         public static float Clamp01(float value)
         {
             return Clamp(value, 0f, 1f);

@@ -165,22 +165,30 @@ public class MenuTests : GameTest
         GameObject label = new GameObject("lbl");
         Text text = label.AddComponent<Text>();
         Typewriter writer = label.AddComponent<Typewriter>();
+        writer.speed = 2;
         bool done = false;
         writer.ToPrinter("abc", () => done = true);
         Assert.Equal("a", text.text);
         Assert.True(writer.isWriting);
-        Engine.Run(1.05f);
+        Engine.Run(0.525f);
         Assert.Equal("ab", text.text);
-        Engine.Run(1f);
+        Engine.Run(0.5f);
         Assert.Equal("abc", text.text);
         Assert.False(done);
-        Engine.Run(1f);
+        Engine.Run(0.5f);
         Assert.True(done);
         Assert.False(writer.isWriting);
         done = false;
         writer.ToPrinter("xyz", () => done = true);
         writer.EndWrite();
         Assert.True(done && text.text == "xyz" && !writer.isWriting);
+        // Typing again while a run is still going replaces it: one callback, no mixed text.
+        int calls = 0;
+        writer.ToPrinter("abc", () => calls++);
+        writer.ToPrinter("xy", () => calls++);
+        Engine.Run(2f);
+        Assert.Equal(1, calls);
+        Assert.Equal("xy", text.text);
 
         TextSpacing spacing = label.AddComponent<TextSpacing>();
         spacing._textSpacing = 5;
@@ -247,6 +255,8 @@ public class MenuTests : GameTest
         float progress = 0;
         object loaded = null;
         LoadAsyncTask.Load<TextAsset>("Data/Level_Item", p => progress = p, a => loaded = a);
+        object loadedWithoutProgress = null;
+        LoadAsyncTask.Load<TextAsset>("Data/Level_Item", null, a => loadedWithoutProgress = a);
 
         Engine.Run(2f);
         Assert.Equal(new Vector2(300, 200), childRect.sizeDelta);
@@ -257,6 +267,7 @@ public class MenuTests : GameTest
         Assert.Equal(new[] { "   60 FPS" }, GUI.Labels);
         Assert.Equal(1f, progress);
         Assert.Contains("\"Level\": 4", ((TextAsset)loaded).text);
+        Assert.IsType<TextAsset>(loadedWithoutProgress);
         Assert.Null(GameObject.Find("LoadAsyncTask"));
     }
 

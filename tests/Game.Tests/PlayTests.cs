@@ -83,6 +83,19 @@ public class PlayTests : GameTest
         Assert.False(preview.gameObject.activeSelf);
         Assert.Equal(2, DrawLineManager.Instance.listLine.Count);
         Assert.Equal(1, DrawLineManager.Instance.listLine[1].GetColliderCount());
+
+        // Drawing turned off twice mid-stroke (a win, then ClearGame) and on again: each part is listed once.
+        Touch(TouchPhase.Began, 2f, 2f);
+        Touch(TouchPhase.Moved, 2f, 1.5f);
+        Touch(TouchPhase.Moved, 2f, 1f);
+        DrawLineManager.Instance.IsDrawLineEnable = false;
+        DrawLineManager.Instance.IsDrawLineEnable = false;
+        DrawLineManager.Instance.IsDrawLineEnable = true;
+        Touch(TouchPhase.Moved, 2f, 0.5f);
+        Touch(TouchPhase.Moved, 2f, 0f);
+        Touch(TouchPhase.Ended, 2f, 0f);
+        Assert.Equal(4, DrawLineManager.Instance.listLine.Distinct().Count());
+        Assert.Equal(4, DrawLineManager.Instance.listLine.Count);
     }
 
     [Fact]

@@ -76,6 +76,9 @@ public class RewardTests : GameTest
         ScoreView score = Win();
         int[] owned = Items.listData.Where(i => i.IsHave).Select(i => i.Data.ID).ToArray();
         int gold = GameManager.Instance.Gold;
+        // An ad that another screen started pays nothing here.
+        SDKManager.Instance.ShowRewardAd();
+        Assert.Null(Object.FindObjectOfType<RewardBoxView>());
 
         Click("btnVideoReward");
 
@@ -117,6 +120,8 @@ public class RewardTests : GameTest
             ShopItemBase[] shown = shop.transform.Find(tab + "List").GetComponentsInChildren<ShopItemBase>();
             Assert.Equal(3, shown.Length);
             Assert.Single(shown.Select(i => i.transform.parent).Distinct());
+            // Three items make one row of three.
+            Assert.Single(shop.transform.Find(tab + "List").GetComponentsInChildren<SuperScrollView.LoopListViewItem2>(), r => r.transform.parent.name == "Content");
         }
         Assert.Equal("100", TextOf(shop, "lblMoneyW2"));
         Assert.Equal(Color.white, shop.GetComponentsInChildren<Text>().First(t => t.name == "lblMoneyW2").color);
