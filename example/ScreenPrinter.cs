@@ -208,7 +208,7 @@ public static class ScreenPrinter
         int dashed = 0, traced = 0;
         foreach (GameLine line in Object.FindObjectsOfType<GameLine>())
         {
-            if (line.virPromtLine != null)
+            if (line.virtualPromptLine != null)
             {
                 dashed++;
             }

@@ -305,11 +305,11 @@ public class DrawLineManager : MonoBehaviour
         }
         return length;
     }
-    public void ClearTimering()
+    public void ClearTimer()
     {
         if (mTimer != null)
         {
-            mTimer.destory();
+            mTimer.Destroy();
         }
     }
     public void ClearAll()
@@ -323,7 +323,7 @@ public class DrawLineManager : MonoBehaviour
                 Destroy(listLine[i].gameObject);
             }
         }
-        ClearTimering();
+        ClearTimer();
         listLine.Clear();
         StopPrompt();
         isFirstDrawLine = true;
@@ -448,7 +448,7 @@ public class DrawLineManager : MonoBehaviour
         // Only the dashed preview is visible until the player traces the prompt line.
         line.lineRenderer.enabled = false;
         obj.transform.SetParent(line.transform);
-        line.transform.GetComponent<GameLine>().virPromtLine = obj;
+        line.transform.GetComponent<GameLine>().virtualPromptLine = obj;
         // Advances past this line; PromptLineAddRigidbody relies on promptLineIndex-1 being the
         // line just shown.
         promptLineIndex++;
@@ -557,7 +557,7 @@ public class DrawLineManager : MonoBehaviour
                     listPromptLine[i].IsPromptLineMove = true;
                     listPromptLine[i].AddRigidbody();
                     listPromptLine[i].lineRenderer.enabled = true;
-                    Destroy(listPromptLine[i].virPromtLine);
+                    Destroy(listPromptLine[i].virtualPromptLine);
                 }
             }
         }
@@ -591,7 +591,7 @@ public class DrawLineManager : MonoBehaviour
     private AudioClip clip;
     private bool isSoundPlaying;
     private AudioSource audioSource;
-    public void PlayPainBrushSound(bool isPlay)
+    public void PlayPaintBrushSound(bool isPlay)
     {
         if (clip == null)
         {

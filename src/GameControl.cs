@@ -136,7 +136,7 @@ public class GameControl : SingletonSelf<GameControl>
                 break;
             case GameState.WinLVL:
                 DrawLineManager.Instance.IsDrawLineEnable = false;
-                DrawLineManager.Instance.ClearTimering();
+                DrawLineManager.Instance.ClearTimer();
                 // Crowns are computed from the line length at the moment of winning, before the
                 // delayed score view opens.
                 int crownCount = CheckCrown();
@@ -149,7 +149,7 @@ public class GameControl : SingletonSelf<GameControl>
                 RestartGame();
                 break;
             case GameState.LockOperate:
-                DrawLineManager.Instance.ClearTimering();
+                DrawLineManager.Instance.ClearTimer();
                 DrawLineManager.Instance.IsDrawLineEnable = false;
                 break;
             default:

@@ -6,7 +6,7 @@ using UnityEngine;
 /// </summary>
 public class GameLine : MonoBehaviour
 {
-    public GameObject virPromtLine;
+    public GameObject virtualPromptLine;
     List<Vector2> listPoint = new List<Vector2>();
     public LineRenderer lineRenderer;
     private List<BoxCollider2D> listCollider = new List<BoxCollider2D>();
@@ -52,7 +52,7 @@ public class GameLine : MonoBehaviour
                 return false;
             if (!isGuide)
             {
-                DrawLineManager.Instance.PlayPainBrushSound(true);
+                DrawLineManager.Instance.PlayPaintBrushSound(true);
             }
             //Add the new ray position to our list of positions
             listPoint.Add(mousePosition);
@@ -116,7 +116,7 @@ public class GameLine : MonoBehaviour
     {
         if (lineRenderer == null)
             return;
-        DrawLineManager.Instance.PlayPainBrushSound(false);
+        DrawLineManager.Instance.PlayPaintBrushSound(false);
         SetBoxColliderEnable(true);
         // AddRigidbody skips lines that already have a body, so a second call adds nothing.
         AddRigidbody();

@@ -20,10 +20,10 @@ public class LevelView : UIMediator
     {
         base.BindElement();
 
-        content = FindComponet<Transform>("Content");
-        btnHome = FindComponet<Button>("btnHome");
+        content = FindComponent<Transform>("Content");
+        btnHome = FindComponent<Button>("btnHome");
         SetBtnFunc(btnHome, OnBtnHomeClick);
-        mLoopListView = FindComponet<LoopListView2>("Scroll View");
+        mLoopListView = FindComponent<LoopListView2>("Scroll View");
         mListItemTotalCount = DataModuleManager.Instance.GetDataModule<LevelDataModule>().listData.Count;
         // Rows are rounded up: 10 levels make 3 full rows plus 1 partial, so 4.
         listCount = mListItemTotalCount / mItemCountPerRow;

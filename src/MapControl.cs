@@ -39,7 +39,7 @@ public class MapControl : SingletonSelf<MapControl>
         MapElement item = Instantiate(ResourceManager.Load<MapElement>(path));
         if(mapDic.ContainsKey(mapID) && mapDic[mapID] != null)
         {
-            mapDic[mapID].DestorySelf();
+            mapDic[mapID].DestroySelf();
         }
         mapDic[mapID] = item;
         item.transform.localScale = Vector3.one;
@@ -52,7 +52,7 @@ public class MapControl : SingletonSelf<MapControl>
         // Destroys every stored map and then empties the dictionary, so later loads start fresh.
         foreach(var v in mapDic)
         {
-            v.Value.DestorySelf();
+            v.Value.DestroySelf();
         }
         mapDic.Clear();
     }

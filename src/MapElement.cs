@@ -18,7 +18,7 @@ public class MapElement : MonoBehaviour
         levelData = data;
     }
 
-    public void DestorySelf()
+    public void DestroySelf()
     {
         Destroy(gameObject);
     }

@@ -59,49 +59,49 @@ public class PlayView : UIMediator
     {
         base.BindElement();
 
-        crown2Node = FindComponet<RectTransform>("picCrown2Node");
-        crown3Node = FindComponet<RectTransform>("picCrown3Node");
+        crown2Node = FindComponent<RectTransform>("picCrown2Node");
+        crown3Node = FindComponent<RectTransform>("picCrown3Node");
 
-        sldLine = FindComponet<Slider>("LineSlider");
+        sldLine = FindComponent<Slider>("LineSlider");
         // Same object as sldLine; its width is used to place crown markers along the bar.
-        rtfBg   = FindComponet<RectTransform>("LineSlider");
+        rtfBg   = FindComponent<RectTransform>("LineSlider");
 
-        btnPrompt = FindComponet<Button>("BtnPrompt");
+        btnPrompt = FindComponent<Button>("BtnPrompt");
         SetBtnFunc(btnPrompt, OnClickPromptBtn,true);
 
-        btnHome = FindComponet<Button>("BtnHome");
+        btnHome = FindComponent<Button>("BtnHome");
         SetBtnFunc(btnHome, OnClickHomeBtn, true);
 
-        btnRestart = FindComponet<Button>("BtnRestart");
-        btnSavePromptLine = FindComponet<Button>("BtnSavePromptLine");
+        btnRestart = FindComponent<Button>("BtnRestart");
+        btnSavePromptLine = FindComponent<Button>("BtnSavePromptLine");
         SetBtnFunc(btnSavePromptLine, OnBtnSavePromptLineClick, true);
         // Save button is shown only when DrawLineManager is recording line points.
         btnSavePromptLine.gameObject.SetActive(DrawLineManager.Instance.isRecordLinePoint);
 
-        groupPaintBrush = FindComponet<RectTransform>("GroupPaintBrush");
-        picPen  = FindComponet<Image>("picPen");
+        groupPaintBrush = FindComponent<RectTransform>("GroupPaintBrush");
+        picPen  = FindComponent<Image>("picPen");
 
         
         crownItem[0] = new CrownItem();
-        crownItem[0].objItem = FindComponet<Transform>("CrownItem1").gameObject;
-        crownItem[0].objCronwIcon = FindComponet<Transform>("picCrownIcon1").gameObject;
+        crownItem[0].objItem = FindComponent<Transform>("CrownItem1").gameObject;
+        crownItem[0].objCronwIcon = FindComponent<Transform>("picCrownIcon1").gameObject;
         crownItem[1] = new CrownItem();
-        crownItem[1].objItem = FindComponet<Transform>("CrownItem2").gameObject;
-        crownItem[1].objCronwIcon = FindComponet<Transform>("picCrownIcon2").gameObject;
+        crownItem[1].objItem = FindComponent<Transform>("CrownItem2").gameObject;
+        crownItem[1].objCronwIcon = FindComponent<Transform>("picCrownIcon2").gameObject;
         crownItem[2] = new CrownItem();
-        crownItem[2].objItem = FindComponet<Transform>("CrownItem3").gameObject;
-        crownItem[2].objCronwIcon = FindComponet<Transform>("picCrownIcon3").gameObject;
+        crownItem[2].objItem = FindComponent<Transform>("CrownItem3").gameObject;
+        crownItem[2].objCronwIcon = FindComponent<Transform>("picCrownIcon3").gameObject;
 
         SetBtnFunc(btnRestart, OnClickRestartBtn, true);
 
-        lblSliderValue = FindComponet<Text>("lblSliderValue");
-        lblLevel       = FindComponet<Text>("lblLevel");
+        lblSliderValue = FindComponent<Text>("lblSliderValue");
+        lblLevel       = FindComponent<Text>("lblLevel");
 
-        groupOutTime   = FindComponet<Transform>("GroupOutTime");
-        lblGoldValue   = FindComponet<Text>("lblGoldValue");
-        lblOutTime     = FindComponet<Text>("lblOutTime");
+        groupOutTime   = FindComponent<Transform>("GroupOutTime");
+        lblGoldValue   = FindComponent<Text>("lblGoldValue");
+        lblOutTime     = FindComponent<Text>("lblOutTime");
 
-        finger = FindComponet<Transform>("picFinger");
+        finger = FindComponent<Transform>("picFinger");
 
         // Registered at bind time rather than in OnRegister, and removed only at destroy, so coin
         // updates keep arriving while the view is unregistered.

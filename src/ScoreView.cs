@@ -76,53 +76,53 @@ public class ScoreView : UIMediator
     {
         base.BindElement();
 
-        lblLevel = FindComponet<Text>("lblLevel");
+        lblLevel = FindComponent<Text>("lblLevel");
 
         crownArray[0] = new CrownItem();
-        crownArray[0].objItem = FindComponet<Transform>("CrownItem1").gameObject;
-        crownArray[0].objCrownBg = FindComponet<Transform>("picCrownBg1").gameObject;
-        crownArray[0].objCronwIcon = FindComponet<Transform>("picCrown1").gameObject;
+        crownArray[0].objItem = FindComponent<Transform>("CrownItem1").gameObject;
+        crownArray[0].objCrownBg = FindComponent<Transform>("picCrownBg1").gameObject;
+        crownArray[0].objCronwIcon = FindComponent<Transform>("picCrown1").gameObject;
 
         crownArray[1] = new CrownItem();
-        crownArray[1].objItem = FindComponet<Transform>("CrownItem2").gameObject;
-        crownArray[1].objCrownBg = FindComponet<Transform>("picCrownBg2").gameObject;
-        crownArray[1].objCronwIcon = FindComponet<Transform>("picCrown2").gameObject;
+        crownArray[1].objItem = FindComponent<Transform>("CrownItem2").gameObject;
+        crownArray[1].objCrownBg = FindComponent<Transform>("picCrownBg2").gameObject;
+        crownArray[1].objCronwIcon = FindComponent<Transform>("picCrown2").gameObject;
 
         crownArray[2] = new CrownItem();
-        crownArray[2].objItem = FindComponet<Transform>("CrownItem3").gameObject;
-        crownArray[2].objCrownBg = FindComponet<Transform>("picCrownBg3").gameObject;
-        crownArray[2].objCronwIcon = FindComponet<Transform>("picCrown3").gameObject;
+        crownArray[2].objItem = FindComponent<Transform>("CrownItem3").gameObject;
+        crownArray[2].objCrownBg = FindComponent<Transform>("picCrownBg3").gameObject;
+        crownArray[2].objCronwIcon = FindComponent<Transform>("picCrown3").gameObject;
 
-        btnNextLevel = FindComponet<Button>("btnNextLevel");
+        btnNextLevel = FindComponent<Button>("btnNextLevel");
 
-        btnReStart = FindComponet<Button>("btnReStart");
+        btnReStart = FindComponent<Button>("btnReStart");
 
-        btnHome = FindComponet<Button>("btnHome");
+        btnHome = FindComponent<Button>("btnHome");
 
-        btnLevel = FindComponet<Button>("btnLevel");
+        btnLevel = FindComponent<Button>("btnLevel");
 
-        lblStarNum = FindComponet<Text>("lblStarValue");
+        lblStarNum = FindComponent<Text>("lblStarValue");
 
-        lblGoldValue = FindComponet<Text>("lblGoldValue");
+        lblGoldValue = FindComponent<Text>("lblGoldValue");
 
-        groupVideoRewward = FindComponet<Transform>("GroupVideoReward").gameObject;
-        btnVideoReward = FindComponet<Button>("btnVideoReward");
+        groupVideoRewward = FindComponent<Transform>("GroupVideoReward").gameObject;
+        btnVideoReward = FindComponent<Button>("btnVideoReward");
 
-        objRewardGold = FindComponet<Transform>("RewardGold").gameObject;
-        lblRewardGoldValue = FindComponet<Text>("lblRewardGoldValue");
-        objRewardWater = FindComponet<Transform>("RewardWater").gameObject;
-        picRewardWater = FindComponet<Image>("picRewardWater");
-        objRewardFlower = FindComponet<Transform>("RewardFlower").gameObject;
-        picRewardFlower = FindComponet<Image>("picRewardFlower");
-        objRewardPen = FindComponet<Transform>("RewardPen").gameObject;
-        picRewardPen = FindComponet<Image>("picRewardPen");
-        objFree = FindComponet<Transform>("GroupFree").gameObject;
-        lblRewardItemPrice = FindComponet<Text>("lblRewardItemPrice");
+        objRewardGold = FindComponent<Transform>("RewardGold").gameObject;
+        lblRewardGoldValue = FindComponent<Text>("lblRewardGoldValue");
+        objRewardWater = FindComponent<Transform>("RewardWater").gameObject;
+        picRewardWater = FindComponent<Image>("picRewardWater");
+        objRewardFlower = FindComponent<Transform>("RewardFlower").gameObject;
+        picRewardFlower = FindComponent<Image>("picRewardFlower");
+        objRewardPen = FindComponent<Transform>("RewardPen").gameObject;
+        picRewardPen = FindComponent<Image>("picRewardPen");
+        objFree = FindComponent<Transform>("GroupFree").gameObject;
+        lblRewardItemPrice = FindComponent<Text>("lblRewardItemPrice");
 
         // Gathered after the crown bindings; its order decides which tween plays for each crown.
         crownTwns = transform.GetComponentsInChildren<TweenScale>();
 
-        RewardTurntable = FindComponet<Transform>("RewardTurntable");
+        RewardTurntable = FindComponent<Transform>("RewardTurntable");
 
         // Registered on every BindElement call and removed at destroy; OnOpen also calls the
         // handler directly, so the label is right even before any gold event.
@@ -134,7 +134,7 @@ public class ScoreView : UIMediator
         SetBtnFunc(btnLevel, OnBtnLevelClick);
         SetBtnFunc(btnVideoReward, OnBtnVideoRewardClick);
 
-        btnAddGold = FindComponet<Button>("AddGold");
+        btnAddGold = FindComponent<Button>("AddGold");
         SetBtnFunc(btnAddGold, OnBtnAddGold);
     }
 

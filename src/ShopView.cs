@@ -49,17 +49,17 @@ public class ShopView : UIMediator
     {
         base.BindElement();
 
-        waterList = FindComponet<LoopListView2>("WaterList");
-        flowerList = FindComponet<LoopListView2>("FlowerList");
-        penList = FindComponet<LoopListView2>("PenList");
+        waterList = FindComponent<LoopListView2>("WaterList");
+        flowerList = FindComponent<LoopListView2>("FlowerList");
+        penList = FindComponent<LoopListView2>("PenList");
 
-        btnHome = FindComponet<Button>("btnHome");
-        picGoldIcon = FindComponet<Image>("picGoldIcon");
-        lblMoney = FindComponet<Text>("lblGoldValue");
+        btnHome = FindComponent<Button>("btnHome");
+        picGoldIcon = FindComponent<Image>("picGoldIcon");
+        lblMoney = FindComponent<Text>("lblGoldValue");
 
-        btnWater = FindComponet<Button>("btnWater");
-        btnFlower = FindComponet<Button>("btnFlower");
-        btnPen = FindComponet<Button>("btnPen");
+        btnWater = FindComponent<Button>("btnWater");
+        btnFlower = FindComponent<Button>("btnFlower");
+        btnPen = FindComponent<Button>("btnPen");
 
         SetBtnFunc(btnWater, OnBtnWaterClick);
         SetBtnFunc(btnFlower, OnBtnFlowerClick);
@@ -89,7 +89,7 @@ public class ShopView : UIMediator
 
         EventDispatcher.Instance.AddListenerTrigger("Event_GoldChange", OnGoldChange);
 
-        btnAddGold = FindComponet<Button>("Get Gold");
+        btnAddGold = FindComponent<Button>("Get Gold");
         SetBtnFunc(btnAddGold, OnBtnAddGold);
     }
     public override void OnRegister()

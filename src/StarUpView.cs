@@ -15,8 +15,8 @@ public class StarUpView : UIMediator
     public override void BindElement()
     {
         base.BindElement();
-        btnCollect = FindComponet<Button>("btnCollect");
-        btnSkip = FindComponet<Button>("btnSkip");
+        btnCollect = FindComponent<Button>("btnCollect");
+        btnSkip = FindComponent<Button>("btnSkip");
 
         SetBtnFunc(btnSkip, OnBtnSkipClick);
         SetBtnFunc(btnCollect, OnBtnCollectClick);

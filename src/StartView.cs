@@ -23,16 +23,16 @@ public class StartView : UIMediator
     {
         base.BindElement();
 
-        btnStart = FindComponet<Button>("btnStartGame");
-        btnLevel = FindComponet<Button>("btnLevel");
-        btnSound = FindComponet<Button>("btnSound");
-        btnShop = FindComponet<Button>("btnShop");
+        btnStart = FindComponent<Button>("btnStartGame");
+        btnLevel = FindComponent<Button>("btnLevel");
+        btnSound = FindComponent<Button>("btnSound");
+        btnShop = FindComponent<Button>("btnShop");
         // The sound button and its icon are the same object, so the icon image is looked up under
         // the button's name.
-        picSound = FindComponet<Image>("btnSound");
+        picSound = FindComponent<Image>("btnSound");
 
-        lblGoldValue = FindComponet<Text>("lblGoldValue");
-        btnAddGold = FindComponet<Button>("AddGold");
+        lblGoldValue = FindComponent<Text>("lblGoldValue");
+        btnAddGold = FindComponent<Button>("AddGold");
 
         // Sound defaults to on when no preference has been saved yet.
         isSound = PlayerPrefsTools.GetBool("Option_Sound_", true);

@@ -1,9 +1,9 @@
 /// <summary>
-/// Countdown handle of DrawLineManager.mTimer; nothing creates one, so destory() has nothing to stop.
+/// Countdown handle of DrawLineManager.mTimer; nothing creates one, so Destroy() has nothing to stop.
 /// </summary>
 public class Timer
 {
-    public void destory()
+    public void Destroy()
     {
     }
 }

@@ -35,12 +35,12 @@ public class TurntableView : UIMediator
         base.BindElement();
         for (int i = 0, max = turntableRewards.Length; i < max; i++)
         {
-            turntableRewards[i] = FindComponet<TurntableRewardItem>("RewardItem" + (i + 1));
+            turntableRewards[i] = FindComponent<TurntableRewardItem>("RewardItem" + (i + 1));
         }
-        rotateTarget = FindComponet<Transform>("GroupRotate");
-        BtnStart = FindComponet<Button>("BtnStart");
-        BtnClose = FindComponet<Button>("BtnClose");
-        BtnVideo = FindComponet<Button>("BtnVideo");
+        rotateTarget = FindComponent<Transform>("GroupRotate");
+        BtnStart = FindComponent<Button>("BtnStart");
+        BtnClose = FindComponent<Button>("BtnClose");
+        BtnVideo = FindComponent<Button>("BtnVideo");
         SetBtnFunc(BtnStart, StartLottery);
         SetBtnFunc(BtnClose, () =>
         {
@@ -50,7 +50,7 @@ public class TurntableView : UIMediator
             });
         });
         SetBtnFunc(BtnVideo, OnClickBtnVideo);
-        lblGoldValue = FindComponet<Text>("lblGoldValue");
+        lblGoldValue = FindComponent<Text>("lblGoldValue");
     }
 
     public override void OnRegister()

@@ -49,7 +49,7 @@ public class UIMediator : MonoBehaviour, IMediator
     /// <summary>
     /// The first descendant, inactive ones included, with exactly this name and a T on it.
     /// </summary>
-    public T FindComponet<T>(string name) where T : Component
+    public T FindComponent<T>(string name) where T : Component
     {
         T result = FindInChildren<T>(transform, name);
         if (result == null)

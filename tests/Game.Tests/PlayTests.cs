@@ -42,7 +42,7 @@ public class PlayTests : GameTest
         PlayFirstLevel();
         PlayView view = View<PlayView>();
         // Level 1 is a guide level: its dashed guide line is shown by itself.
-        Assert.NotEmpty(Assert.Single(PromptLines()).virPromtLine.GetComponentsInChildren<LineRenderer>());
+        Assert.NotEmpty(Assert.Single(PromptLines()).virtualPromptLine.GetComponentsInChildren<LineRenderer>());
 
         Draw(-2.5f, 2f);
         Assert.Empty(DrawLineManager.Instance.listLine);
@@ -200,7 +200,7 @@ public class PlayTests : GameTest
             Click("BtnPrompt");
             GameLine first = Assert.Single(PromptLines());
             Assert.Equal(1f, first.lineRenderer.GetPosition(0).y);
-            Assert.NotEmpty(first.virPromtLine.GetComponentsInChildren<LineRenderer>());
+            Assert.NotEmpty(first.virtualPromptLine.GetComponentsInChildren<LineRenderer>());
             Assert.True(Child(view, "GroupPaintBrush").gameObject.activeSelf);
             Assert.False(Child(view, "picFinger").gameObject.activeSelf);
             Assert.DoesNotContain(Engine.Log, l => l.Contains("reward ad shown"));
@@ -214,7 +214,7 @@ public class PlayTests : GameTest
             Draw(-2f, 1f, -1f, 1f);
             Assert.True(first.IsPromptLineMove);
             Assert.NotNull(first.lineRenderer.GetComponent<Rigidbody2D>());
-            Assert.True(first.virPromtLine == null);
+            Assert.True(first.virtualPromptLine == null);
             Assert.Empty(DrawLineManager.Instance.listLine);
             Assert.Equal(-0.5f, PromptLines()[1].lineRenderer.GetPosition(0).y);
 
