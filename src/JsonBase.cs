@@ -7,8 +7,7 @@ public class JsonBase
 
     public string GetJsonData()
     {
-        string json = JsonUtility.ToJson(this);
-        return json;
+        return JsonUtility.ToJson(this);
     }
 
     public virtual string GetJsonPath()

@@ -20,10 +20,9 @@ public class LevelDataItem : DataItemBase
         // Unlock state is computed once at construction; later changes to MaxUnLockLevel reach
         // this item only through IsUnLock.
         this.isUnLock = LevelDataModule.MaxUnLockLevel >= data.UnlockPreposition;
-        string rewardStr = item.Crown;
         // Crown format is "id,value;id,value"; empty segments such as a trailing ';' are skipped,
         // and a repeated id keeps the last value.
-        string[] arrayStr = rewardStr.Split(';');
+        string[] arrayStr = item.Crown.Split(';');
         for (int i = 0; i < arrayStr.Length; i++)
         {
             if (!string.IsNullOrEmpty(arrayStr[i]))

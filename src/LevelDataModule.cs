@@ -96,14 +96,12 @@ public class LevelDataModule : DataModule
     //获取当前选定的关卡数据
     public LevelDataItem GetSelectLevelData()
     {
-        LevelDataItem levelData = BinarySearch(listData, 0, listData.Count - 1, NowSelectLevel);
-        return levelData;
+        return BinarySearch(listData, 0, listData.Count - 1, NowSelectLevel);
     }
 
     public LevelDataItem GetDataByID(int levelID)
     {
-        LevelDataItem levelData = BinarySearch(listData, 0, listData.Count - 1, levelID);
-        return levelData;
+        return BinarySearch(listData, 0, listData.Count - 1, levelID);
     }
 
     /// <summary>
@@ -191,16 +189,16 @@ public class LevelDataModule : DataModule
     public void SetLevelCrown(int levelID, int crownCount)
     {
         LevelDataItem levelData = GetDataByID(levelID);
-        int difer = crownCount - levelData.CrownCount;
-        if(difer < 0)
+        int crownGain = crownCount - levelData.CrownCount;
+        if(crownGain < 0)
         {
-            difer = 0;
+            crownGain = 0;
         }
 
-        if(difer > 0)
+        if(crownGain > 0)
         {
-            SingletonSelf<GameControl>.Instance.StarNum += difer;
+            SingletonSelf<GameControl>.Instance.StarNum += crownGain;
         }
-        levelData.CrownCount = levelData.CrownCount + difer;
+        levelData.CrownCount = levelData.CrownCount + crownGain;
     }
 }

@@ -12,8 +12,7 @@ public class TurntableDataModule : DataModule
     /// </summary>
     public IList<LocalModels.Bean.Turntable_Award> GetAllItems()
     {
-        IList<LocalModels.Bean.Turntable_Award> awardList = DataModuleManager.Instance.localModelManager.GetTurntable_AwardModelInstance().GetAllElements();
-        return awardList;
+        return DataModuleManager.Instance.localModelManager.GetTurntable_AwardModelInstance().GetAllElements();
     }
 
 }
