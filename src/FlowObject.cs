@@ -19,7 +19,7 @@ public class FlowObject : ObsRigidbody, ICollisionEnter2D, ICollisionExit2D, ITr
     public LIFESTATE life;
     public float gravity = 1f;
 
-    private int enterFlowObj;
+    private int enterFlowObjNum;
     private FlowEmissionInfo emission;
     private float speed_x = 0.8f;
     private float speed_y = 1.5f;
@@ -60,7 +60,7 @@ public class FlowObject : ObsRigidbody, ICollisionEnter2D, ICollisionExit2D, ITr
     public override void Register()
     {
         onStartBody = true;
-        enterFlowObj = 0;
+        enterFlowObjNum = 0;
         base.Register();
         if (currentState == STATES.NONE) SetState(STATES.WATER);
     }
@@ -69,7 +69,7 @@ public class FlowObject : ObsRigidbody, ICollisionEnter2D, ICollisionExit2D, ITr
     /// Touching another particle keeps full scale; a lone particle shrinks to 75%, e.g. 0.3 becomes
     /// 0.225.
     /// </summary>
-    private float ScaleP => enterFlowObj != 0 ? scaleP : scaleP * 0.75f;
+    private float ScaleP => enterFlowObjNum != 0 ? scaleP : scaleP * 0.75f;
 
     /// <summary>
     /// Setting the state it already has does nothing, so particleLifeTime is halved only once per
@@ -161,13 +161,13 @@ public class FlowObject : ObsRigidbody, ICollisionEnter2D, ICollisionExit2D, ITr
         // Particles are matched by the instantiated prefab name, so renaming the prefab stops the
         // neighbour count.
         if (other.gameObject.name == "FlowObj(Clone)")
-            enterFlowObj++;
+            enterFlowObjNum++;
     }
 
     public void OnCollisionExit2D(Collision2D other)
     {
         if (other.gameObject.name == "FlowObj(Clone)")
-            enterFlowObj--;
+            enterFlowObjNum--;
     }
 
     public void OnTriggerEnter2D(Collider2D other)

@@ -5,13 +5,13 @@ using UnityEngine;
 public class LoadAsyncTask : MonoBehaviour
 {
     public ResourceRequest rr;
-    public Action<float> ProcessEvent;
+    public Action<float> ProgressEvent;
     public Action<object> CompleteEvent;
     private bool isEnable = true;
-    public static LoadAsyncTask Load<T>(string path, Action<float> process, Action<object> complete) where T : UnityEngine.Object
+    public static LoadAsyncTask Load<T>(string path, Action<float> progress, Action<object> complete) where T : UnityEngine.Object
     {
         LoadAsyncTask s = new GameObject("LoadAsyncTask").AddComponent<LoadAsyncTask>();
-        s.ProcessEvent = process; s.CompleteEvent = complete;
+        s.ProgressEvent = progress; s.CompleteEvent = complete;
         s.rr = ResourceManager.GetLoadRequest<T>(path);
         return s;
     }
@@ -20,7 +20,7 @@ public class LoadAsyncTask : MonoBehaviour
     {
         if (isEnable && rr != null)
         {
-            if (ProcessEvent != null) { ProcessEvent(rr.progress); }
+            if (ProgressEvent != null) { ProgressEvent(rr.progress); }
             if (rr.progress == 1)
             {
                 // Cleared before starting the coroutine so later frames neither report progress

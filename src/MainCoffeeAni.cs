@@ -8,7 +8,7 @@ public class MainCoffeeAni : MonoBehaviour
 {
     public FlowEmissionInfo emission;
     private Dictionary<FlowObject, GameObject> allFlows = new Dictionary<FlowObject, GameObject>();
-    public bool isCanGeneratoring = false;
+    public bool isGenerating = false;
     public Transform particlesParent;
     private UITweener[] tws;
     public Material waterMaterial;
@@ -62,28 +62,28 @@ public class MainCoffeeAni : MonoBehaviour
 
     void Update()
     {
-        if (!isCanGeneratoring)
+        if (!isGenerating)
             return;
 
         // Generation stops once the spawn count is reached, checked the frame after the last
         // spawn.
-        bool isComplate = true;
+        bool isComplete = true;
         if (emission.SpawnedNum < emission.spawnNum)
         {
-            isComplate = false;
+            isComplete = false;
         }
 
         if (emission.lastSpawnTime + emission.spawn_interval < Time.time &&
             emission.SpawnedNum < emission.spawnNum)
         {
-            isComplate = false;
+            isComplete = false;
             // The upper bound of Random.Range is exclusive for ints, so 1 is added to include
             // maxNumPer.
             int count = Random.Range(emission.minNumPer, emission.maxNumPer + 1);
             for (int i = 0; i < count; i++)
             {
-                GameObject flowObjClone = Resources.Load<GameObject>("Prefabs/Flow/FlowObj");
-                GameObject go = Instantiate(flowObjClone);
+                GameObject flowObjPrefab = Resources.Load<GameObject>("Prefabs/Flow/FlowObj");
+                GameObject go = Instantiate(flowObjPrefab);
                 FlowObject fr = go.GetComponent<FlowObject>();
                 fr.Init(emission);
                 // Init sets velocity first; SetState then zeros it when the state changes from
@@ -100,9 +100,9 @@ public class MainCoffeeAni : MonoBehaviour
             }
         }
 
-        if (isComplate)
+        if (isComplete)
         {
-            isCanGeneratoring = false;
+            isGenerating = false;
         }
     }
 
@@ -110,7 +110,7 @@ public class MainCoffeeAni : MonoBehaviour
     {
         // Clears old particles and resets the counter before generating again.
         Clear();
-        isCanGeneratoring = true;
+        isGenerating = true;
         var itd = SingletonClass<DataModuleManager>.Instance.GetDataModule<ItemTempDataModule>()
             .GetSelectData(ItemTempType.Flower);
         picFlowerIcon.sprite = ResourceManager.Load<Sprite>("Texture/" + itd.Data.Icon);

@@ -17,7 +17,7 @@ public class ObsCup : ObsRigidbody
         set
         {
             enterNum = value;
-            SetCapExpression();
+            SetCupExpression();
         }
     }
 
@@ -45,7 +45,7 @@ public class ObsCup : ObsRigidbody
         SetRigidbodyState(true);
     }
 
-    void SetCapExpression()
+    void SetCupExpression()
     {
         if (EnterNum == 0)
         {

@@ -44,8 +44,7 @@ public class ObsMonster : ObsRigidbody, ICollisionEnter2D, ITriggerEnter2D, ITri
 
     void OnAnimation(object obj)
     {
-        MosterAnimState myState = (MosterAnimState)obj;
-        PlayAnim(myState);
+        PlayAnim((MosterAnimState)obj);
     }
 
     void OnGeneratorFlowObj(object obj)

@@ -33,9 +33,9 @@ public class ObsRigidbody : ObsBase
 		SetRigidbodyState(false);
 	}
 
-	public void SetRigidbodyState(bool add)
+	public void SetRigidbodyState(bool isDynamic)
 	{
-		if (add)
+		if (isDynamic)
 		{
 			// Adds a Rigidbody2D if there is none, so any element can be made physical.
 			if (mbody2D == null)
