@@ -149,12 +149,12 @@ public class DrawLineManager : MonoBehaviour
         SetPromptLineColliderEnable(true);
         isCollider = false;
         stopHolding = false;
-        Vector2 temp2;
-        RectTransformUtility.ScreenPointToLocalPointInRectangle(SingletonSelf<UIManager>.Instance.root as RectTransform, touchPos, SingletonSelf<UIManager>.Instance.root.GetComponent<Canvas>().worldCamera, out temp2);
-        EventDispatcher.Instance.InvokeTrigger("Event_StartTouch", temp2);
+        Vector2 localPoint;
+        RectTransformUtility.ScreenPointToLocalPointInRectangle(SingletonSelf<UIManager>.Instance.root as RectTransform, touchPos, SingletonSelf<UIManager>.Instance.root.GetComponent<Canvas>().worldCamera, out localPoint);
+        EventDispatcher.Instance.InvokeTrigger("Event_StartTouch", localPoint);
         // World point shifted by offset_Camera_x; ShowLineProcess subtracts the same offset going
         // back to screen space.
-        lastPoint = (Vector2)(Camera.main.ScreenToWorldPoint(touchPos) + new Vector3(offset_Camera_x, 0));
+        lastPoint = Camera.main.ScreenToWorldPoint(touchPos) + new Vector3(offset_Camera_x, 0);
     }
     //Continueing drawing a line
     void OnTouch(Vector3 touchPos)
@@ -165,7 +165,7 @@ public class DrawLineManager : MonoBehaviour
         }
         if (currentLineRenderer == null)
             currentLineRenderer = GetLine(lineMaterial, lineColor);
-        Vector2 tempPos = (Vector2)(Camera.main.ScreenToWorldPoint(touchPos) + new Vector3(offset_Camera_x, 0));
+        Vector2 tempPos = Camera.main.ScreenToWorldPoint(touchPos) + new Vector3(offset_Camera_x, 0);
         lineFX.transform.position = tempPos;
         lineFX.SetActive(true);
         bool isSuccess = false;
@@ -177,26 +177,24 @@ public class DrawLineManager : MonoBehaviour
                 // passes through anything.
                 RaycastHit2D[] hits = Physics2D.RaycastAll(lastPoint, (tempPos - lastPoint).normalized, Vector2.Distance(tempPos, lastPoint));
                 isCollider = false;
-                int zhengge = 0;
                 //判断是否触发到引导线
                 for (int i = 0; i < hits.Length; i++)
                 {
-                    RaycastHit2D temp = hits[i];
-                    if (temp.collider.tag == "PromptLine")
+                    RaycastHit2D hit = hits[i];
+                    if (hit.collider.tag == "PromptLine")
                     {
                         isTriggerPromptLine = true;
                     }
                     // The "AlertRange" object never blocks drawing; only the first other hit is
                     // examined.
-                    if (!isCollider && temp.collider != null && !temp.collider.gameObject.name.Equals("AlertRange"))
+                    if (!isCollider && hit.collider != null && !hit.collider.gameObject.name.Equals("AlertRange"))
                     {
                         isCollider = true;
-                        if (temp.collider.tag == "PromptLine")
+                        if (hit.collider.tag == "PromptLine")
                         {
                             //判断如果是引导线
                             if (listPromptLine.Count == 0 || !listPromptLine[promptLineIndex - 1].IsPromptLineMove)
                             {
-                                zhengge++;
                                 isCollider = false;
                             }
                         }
@@ -219,9 +217,9 @@ public class DrawLineManager : MonoBehaviour
                     isFirstPoint = false;
                 }
             }
-            Vector2 temp2;
-            RectTransformUtility.ScreenPointToLocalPointInRectangle(SingletonSelf<UIManager>.Instance.root as RectTransform, touchPos, SingletonSelf<UIManager>.Instance.root.GetComponent<Canvas>().worldCamera, out temp2);
-            EventDispatcher.Instance.InvokeTrigger("Event_TouchPosition", temp2);
+            Vector2 localPoint;
+            RectTransformUtility.ScreenPointToLocalPointInRectangle(SingletonSelf<UIManager>.Instance.root as RectTransform, touchPos, SingletonSelf<UIManager>.Instance.root.GetComponent<Canvas>().worldCamera, out localPoint);
+            EventDispatcher.Instance.InvokeTrigger("Event_TouchPosition", localPoint);
         }
         // lastPoint stays put while blocked so the line resumes from the last valid point; on the
         // very first point it still advances.
@@ -285,14 +283,13 @@ public class DrawLineManager : MonoBehaviour
         }
         isFirstDrawLine = false;
     }
-    int indexxx = 0;
+    int lineIndex = 0;
     GameLine GetLine(Material lineMaterial, Color color)
     {
-        GameLine line = null;
-        line = GameLine.Create(lineMaterial, color);
+        GameLine line = GameLine.Create(lineMaterial, color);
         // Names lines with a running counter that ClearAll does not reset.
-        line.gameObject.name = indexxx + string.Empty;
-        indexxx++;
+        line.gameObject.name = lineIndex + string.Empty;
+        lineIndex++;
         return line;
     }
     public float GetAllLineLength()
@@ -448,7 +445,7 @@ public class DrawLineManager : MonoBehaviour
         // Only the dashed preview is visible until the player traces the prompt line.
         line.lineRenderer.enabled = false;
         obj.transform.SetParent(line.transform);
-        line.transform.GetComponent<GameLine>().virtualPromptLine = obj;
+        line.virtualPromptLine = obj;
         // Advances past this line; PromptLineAddRigidbody relies on promptLineIndex-1 being the
         // line just shown.
         promptLineIndex++;
@@ -503,11 +500,11 @@ public class DrawLineManager : MonoBehaviour
                         // Steps of 0.3 give positions at 0.3, 0.6, 0.9 and 1.2 of each segment;
                         // Lerp clamps the last to the endpoint.
                         distance += 0.3f;
-                        Vector2 temp = Vector2.Lerp(newPoints[j], newPoints[j + 1], distance);
-                        Vector2 point1 = Camera.main.WorldToScreenPoint(new Vector2(temp.x - offset_Camera_x, temp.y));
-                        Vector2 newsPos = Vector2.zero;
-                        RectTransformUtility.ScreenPointToLocalPointInRectangle(SingletonSelf<UIManager>.Instance.root as RectTransform, point1, SingletonSelf<UIManager>.Instance.root.GetComponent<Canvas>().worldCamera, out newsPos);
-                        EventDispatcher.Instance.InvokeTrigger("Event_TouchPosition", newsPos);
+                        Vector2 worldPoint = Vector2.Lerp(newPoints[j], newPoints[j + 1], distance);
+                        Vector2 screenPoint = Camera.main.WorldToScreenPoint(new Vector2(worldPoint.x - offset_Camera_x, worldPoint.y));
+                        Vector2 localPoint = Vector2.zero;
+                        RectTransformUtility.ScreenPointToLocalPointInRectangle(SingletonSelf<UIManager>.Instance.root as RectTransform, screenPoint, SingletonSelf<UIManager>.Instance.root.GetComponent<Canvas>().worldCamera, out localPoint);
+                        EventDispatcher.Instance.InvokeTrigger("Event_TouchPosition", localPoint);
                         EventDispatcher.Instance.InvokeTrigger("Event_RotatePaint", Random.Range(0f, 1f));
                         yield return null;
                     }
