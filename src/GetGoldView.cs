@@ -60,8 +60,8 @@ public class GetGoldView : UIMediator
         // leaves the view open.
         if (data == null)
             return;
-        var _callBack = (VideoCallBack)data;
-        if (_callBack == VideoCallBack.Reward)
+        var state = (VideoCallBack)data;
+        if (state == VideoCallBack.Reward)
         {
             DoReward();
         }

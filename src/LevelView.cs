@@ -34,7 +34,7 @@ public class LevelView : UIMediator
 
         mLoopListView.InitListView(listCount, OnGetItemByIndex);
         // Any refresh event redraws every shown row; the payload is ignored.
-        EventDispatcher.Instance.AddListenerTrigger("Event_RefreshLevelItem", OnRefreshItemByIndex);
+        EventDispatcher.Instance.AddListenerTrigger("Event_RefreshLevelItem", OnRefreshAllShownItems);
 
     }
 
@@ -111,7 +111,7 @@ public class LevelView : UIMediator
         });
     }
 
-    private void OnRefreshItemByIndex(object value)
+    private void OnRefreshAllShownItems(object value)
     {
         mLoopListView.RefreshAllShownItem();
     }
@@ -122,6 +122,6 @@ public class LevelView : UIMediator
 
     private void OnDestroy()
     {
-        EventDispatcher.Instance.RemoveListenerTrigger("Event_RefreshLevelItem", OnRefreshItemByIndex);
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_RefreshLevelItem", OnRefreshAllShownItems);
     }
 }

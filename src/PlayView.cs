@@ -247,7 +247,7 @@ public class PlayView : UIMediator
         RefreshSlider();
 
         // Brush swings in proportion to the length just drawn.
-        OnPaintBrushRotation(((float)value));
+        OnPaintBrushRotation(value);
 
     }
 
@@ -386,11 +386,11 @@ public class PlayView : UIMediator
 
         // Marker sits where remaining ink equals the crown threshold. Example: D 200, D2 150,
         // width 400 gives q 0.25, x 100.
-        float q = 1-(D2) / (D);
+        float q = 1 - D2 / D;
 
         crown2Node.anchoredPosition = new Vector2(q * w, crown2Node.localPosition.y);
 
-        float q2 = 1-(D3) / (D);
+        float q2 = 1 - D3 / D;
         crown3Node.anchoredPosition = new Vector2(q2 * w , crown3Node.localPosition.y);
 
         for(var i = 0; i < crownItem.Length; i++)

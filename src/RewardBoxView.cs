@@ -56,32 +56,32 @@ public class RewardBoxView : MonoBehaviour
         objRewardWater.transform.localScale = Vector3.zero;
         objRewardPen.transform.localScale = Vector3.zero;
 
-        UITweener twen = null;
+        UITweener tweener = null;
 
         // rewardType 0 flower icon, 1 water color from a hex string in iconName, 2 pen icon, 3
-        // gold amount. Any other value leaves twen null and the tween calls throw.
+        // gold amount. Any other value leaves tweener null and the tween calls throw.
         switch (rewardType)
         {
             case 0:
-                twen = objRewardFlower.GetComponent<UITweener>();
+                tweener = objRewardFlower.GetComponent<UITweener>();
                 picRewardFlower.sprite = ResourceManager.Load<Sprite>("Texture/"+iconName);
                 break;
             case 1:
-                twen = objRewardWater.GetComponent<UITweener>();
+                tweener = objRewardWater.GetComponent<UITweener>();
                 picRewardWater.color = CommonTools.HexToColor(iconName);
                 break;
             case 2:
-                twen = objRewardPen.GetComponent<UITweener>();
+                tweener = objRewardPen.GetComponent<UITweener>();
                 picRewardPen.sprite = ResourceManager.Load<Sprite>("Texture/"+iconName);
                 break;
             case 3:
-                twen = objRewardGold.GetComponent<UITweener>();
+                tweener = objRewardGold.GetComponent<UITweener>();
                 lblGoldValue.text = goldValue.ToString();
                 break;
         }
 
-        twen.ResetToBeginning();
-        twen.PlayForward();
+        tweener.ResetToBeginning();
+        tweener.PlayForward();
     }
 
     void OnBtnOkClick()

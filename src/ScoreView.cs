@@ -45,7 +45,7 @@ public class ScoreView : UIMediator
     /// </summary>
     bool isClickVideo = false;
 
-    GameObject groupVideoRewward;
+    GameObject groupVideoReward;
     Button btnVideoReward;
 
     GameObject objRewardGold;
@@ -105,7 +105,7 @@ public class ScoreView : UIMediator
 
         lblGoldValue = FindComponent<Text>("lblGoldValue");
 
-        groupVideoRewward = FindComponent<Transform>("GroupVideoReward").gameObject;
+        groupVideoReward = FindComponent<Transform>("GroupVideoReward").gameObject;
         btnVideoReward = FindComponent<Button>("btnVideoReward");
 
         objRewardGold = FindComponent<Transform>("RewardGold").gameObject;
@@ -153,16 +153,13 @@ public class ScoreView : UIMediator
 
         lblLevel.text = string.Format("Level {0}", DataModuleManager.Instance.GetDataModule<LevelDataModule>().NowSelectLevel);
 
-        int currScore = GameControl.Instance.StarNum;
-        int allStar = DataModuleManager.Instance.GetDataModule<LevelDataModule>().AllLevelStarNum;
-
         // The pool must be rebuilt before OnShowVideoReward draws from it, because which items are
         // owned can change between levels.
-        InitVideoRewward();
+        InitVideoReward();
 
         OnShowVideoReward();
 
-        groupVideoRewward.SetActive(true);
+        groupVideoReward.SetActive(true);
         MainControl.Instance.ChangeMonsterPos(MainControl.Pos.End);
 
         MainControl.Instance.ChangeScale();
@@ -383,7 +380,7 @@ public class ScoreView : UIMediator
         // view.
         if (videoRewardItem != null && videoRewardItem.Type == ItemTempType.Turntable)
         {
-            groupVideoRewward.SetActive(false);
+            groupVideoReward.SetActive(false);
 
             FlurryTools.m_instance.FlurryLogEvent(BuryingPointList.Video_TurnTableSucceedCount, true);
 
@@ -419,7 +416,7 @@ public class ScoreView : UIMediator
             // The reward group is hidden only after the reward box is closed.
             RewardBoxView.Show(videoRewardItem != null ? videoRewardItem.Data.Icon : null, itemIcon, rewardGoldValue, () =>
             {
-                groupVideoRewward.SetActive(false);
+                groupVideoReward.SetActive(false);
             });
         }
     }
@@ -427,7 +424,7 @@ public class ScoreView : UIMediator
     /// <summary>
     /// 初始化视频奖励随机池
     /// </summary>
-    private void InitVideoRewward()
+    private void InitVideoReward()
     {
         // Cleared first so repeat openings do not add to earlier weights.
         poolList.Clear();
@@ -455,13 +452,13 @@ public class ScoreView : UIMediator
         {
             var itemList = DataModuleManager.Instance.localModelManager.GetVideoReward_ItemModelInstance().GetAllElements();
 
-            Dictionary<int, int> dicGold = new Dictionary<int, int>();
+            Dictionary<int, int> dicItem = new Dictionary<int, int>();
             for (int i = 0; i < itemList.Count; i++)
             {
                 // Rows with the same item id overwrite each other; the last probability wins.
-                dicGold[itemList[i].ItemId] = itemList[i].Probability;
+                dicItem[itemList[i].ItemId] = itemList[i].Probability;
             }
-            foreach (var element in dicGold)
+            foreach (var element in dicItem)
             {
                 var data = DataModuleManager.Instance.GetDataModule<ItemTempDataModule>().GetDataByID(element.Key);
 
@@ -487,9 +484,9 @@ public class ScoreView : UIMediator
 
         // The list is shuffled and then given a uniform random index; the weights come from the
         // repeated entries. An empty pool makes Range return 0 and the index throws.
-        var poolList2 = CommonTools.RandomList(poolList);
-        var rand = UnityEngine.Random.Range(0, poolList2.Count);
-        var val = poolList2[rand];
+        var shuffledPool = CommonTools.RandomList(poolList);
+        var rand = UnityEngine.Random.Range(0, shuffledPool.Count);
+        var val = shuffledPool[rand];
 
         if (isGetAll)
         {
@@ -497,7 +494,7 @@ public class ScoreView : UIMediator
             ShowRewardType(3);
 
             // In gold mode the drawn value is an amount, not an item id.
-            rewardGoldValue = poolList2[rand];
+            rewardGoldValue = val;
             videoRewardItem = null;
 
             lblRewardGoldValue.text = rewardGoldValue.ToString();

@@ -133,8 +133,7 @@ public class ShopItemBase : ViewItemBase
                     break;
             }
             itemData.IsHave = true;
-            int index = (int)itemData.Type;
-            RewardBoxView.Show(itemData.Data.Icon, index, 0, null);
+            RewardBoxView.Show(itemData.Data.Icon, (int)itemData.Type, 0, null);
             // The price is passed as a negative amount, so it is taken from gold.
             GameManager.Instance.DoConsume(ItemType.Gold, -shopItemData
                 .Data.Price, false);

@@ -76,8 +76,8 @@ public class ShopView : UIMediator
         penListCount = listPenData.Count;
         flowerListCount = listFlowerData.Count;
 
-        // The event payload must be an ItemTempType, because OnRefreshItemByIndex casts it.
-        EventDispatcher.Instance.AddListenerTrigger("Event_SelectItemID", OnRefreshItemByIndex);
+        // The event payload must be an ItemTempType, because OnRefreshItemByType casts it.
+        EventDispatcher.Instance.AddListenerTrigger("Event_SelectItemID", OnRefreshItemByType);
 
         // The list views are started with row counts, three items a row; SetItem hides the slots
         // past the data in the last row.
@@ -111,9 +111,9 @@ public class ShopView : UIMediator
     {
         base.OnOpen();
         lblMoney.text = GameManager.Instance.Gold.ToString();
-        OnRefreshItemByIndex(ItemTempType.Flower);
-        OnRefreshItemByIndex(ItemTempType.Water);
-        OnRefreshItemByIndex(ItemTempType.Pen);
+        OnRefreshItemByType(ItemTempType.Flower);
+        OnRefreshItemByType(ItemTempType.Water);
+        OnRefreshItemByType(ItemTempType.Pen);
     }
 
     private void OnViewVideoCallBack(object call)
@@ -189,17 +189,17 @@ public class ShopView : UIMediator
         // are seen.
         if (flowerList.gameObject.activeSelf)
         {
-            // A ListType is passed where an ItemTempType cast is expected, so the boxed value will
-            // not unbox to ItemTempType.
-            OnRefreshItemByIndex(ListType.Flower);
+            // A ListType is passed where an ItemTempType is expected; both enums have the same
+            // underlying values, so it unboxes to the matching item type.
+            OnRefreshItemByType(ListType.Flower);
         }
         else if (waterList.gameObject.activeSelf)
         {
-            OnRefreshItemByIndex(ListType.Water);
+            OnRefreshItemByType(ListType.Water);
         }
         else if (penList.gameObject.activeSelf)
         {
-            OnRefreshItemByIndex(ListType.Pen);
+            OnRefreshItemByType(ListType.Pen);
         }
 
     }
@@ -238,7 +238,7 @@ public class ShopView : UIMediator
                 break;
         }
         // Same ListType-for-ItemTempType cast as in OnGoldChange.
-        OnRefreshItemByIndex(type);
+        OnRefreshItemByType(type);
     }
 
     public override void OnClose()
@@ -248,14 +248,14 @@ public class ShopView : UIMediator
 
     private void OnDestroy()
     {
-        EventDispatcher.Instance.RemoveListenerTrigger("Event_SelectItemID", OnRefreshItemByIndex);
+        EventDispatcher.Instance.RemoveListenerTrigger("Event_SelectItemID", OnRefreshItemByType);
         EventDispatcher.Instance.RemoveListenerTrigger("Event_GoldChange", OnGoldChange);
     }
 
     /// <summary>
     /// 根据类型刷新列表中的数据
     /// </summary>
-    private void OnRefreshItemByIndex(object value)
+    private void OnRefreshItemByType(object value)
     {
         // Throws InvalidCastException unless value is a boxed ItemTempType.
         ItemTempType type = (ItemTempType)value;

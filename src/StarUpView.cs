@@ -86,8 +86,8 @@ public class StarUpView : UIMediator
     public override void ToCloseMenu()
     {
         EventDispatcher.Instance.RemoveListenerTrigger("OnViewVideo", OnViewVideoCallBack);
-        ScoreView toScene = UIManager.Instance.OpenUI(typeof(ScoreView).ToString(), "Prefabs/UI/", null, null) as ScoreView;
-        toScene.SetCrownCount(starNum);
+        ScoreView scoreView = UIManager.Instance.OpenUI(typeof(ScoreView).ToString(), "Prefabs/UI/", null, null) as ScoreView;
+        scoreView.SetCrownCount(starNum);
 
         int level = DataModuleManager.Instance.GetDataModule<LevelDataModule>().NowSelectLevel;
         DataModuleManager.Instance.GetDataModule<LevelDataModule>().OnLevelPassed(level, starNum);

@@ -137,12 +137,12 @@ public class TurntableView : UIMediator
         // r<1, slot 1 for r<4, otherwise slot 2. If every power is 0, the slot stays at the mIndex
         // value left from before.
         int sum = datas.Sum(it => it.power);
-        int randam = UnityEngine.Random.Range(0, sum);
+        int roll = UnityEngine.Random.Range(0, sum);
         int _tempSum = 0;
         for (int i = 0; i < datas.Count; i++)
         {
             _tempSum += datas[i].power;
-            if (randam < _tempSum)
+            if (roll < _tempSum)
             {
                 mIndex = i;
                 break;

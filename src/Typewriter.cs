@@ -10,7 +10,7 @@ public class Typewriter : MonoBehaviour
 {
     public float speed = 10;
     public string con;
-    private Text _conText; // 要赋值的text组件
+    private Text _textComponent; // 要赋值的text组件
 
     /// <summary>
     /// 是否Start时打字
@@ -27,16 +27,16 @@ public class Typewriter : MonoBehaviour
     /// </summary>
     public bool isWriting;
 
-    private Text _Context
+    private Text TextComponent
     {
         get
         {
             // Looked up on first use, so EndWrite and ToPrinter work even before Start.
-            if (_conText == null)
+            if (_textComponent == null)
             {
-                _conText = GetComponent<Text>();
+                _textComponent = GetComponent<Text>();
             }
-            return _conText;
+            return _textComponent;
         }
     }
 
@@ -64,7 +64,7 @@ public class Typewriter : MonoBehaviour
         // Stopping first keeps the coroutine from overwriting the full text or calling ac a second
         // time.
         StopAll();
-        _Context.text = con;
+        TextComponent.text = con;
         if (ac != null)
             ac();
     }
@@ -89,7 +89,7 @@ public class Typewriter : MonoBehaviour
         while (curPos < length)
         {
             curPos++;
-            _Context.text = con.Substring(0, curPos);
+            TextComponent.text = con.Substring(0, curPos);
             yield return new WaitForSeconds(1 / sp);
         }
         isWriting = false;
