@@ -15,7 +15,7 @@ public class GameApp : MonoBehaviour
 		// Screens narrower than 9:16 get a taller reference resolution and a bigger camera size,
 		// scaled by how close they are to the narrowest ratio.
 		float standardR = 9f / 16f;
-		float R = (float) Screen.width / (float) Screen.height;
+		float R = (float) Screen.width / Screen.height;
 		if (R < standardR)
 		{
 			float minR = 0.4090909f;

@@ -9,7 +9,7 @@ public class GameControl : SingletonSelf<GameControl>
     //存储解锁关卡数量
     private int starNum;
     //当前游戏状态
-    public GameState gameSte;
+    public GameState gameState;
     //当前地图实例
     public MapElement curMap;
     //主摄像机
@@ -90,7 +90,7 @@ public class GameControl : SingletonSelf<GameControl>
     /// </summary>
     public void SwitchGameState(GameState gs)
     {
-        gameSte = gs;
+        gameState = gs;
         switch (gs)
         {
             case GameState.Load:
@@ -162,7 +162,7 @@ public class GameControl : SingletonSelf<GameControl>
     /// </summary>
     private void LoadGame()
     {
-        if (gameSte != GameState.Load)//确保游戏除开load状态，不会再次进入load
+        if (gameState != GameState.Load)//确保游戏除开load状态，不会再次进入load
             return;
         //加载地图
         ClearGame();
@@ -203,7 +203,7 @@ public class GameControl : SingletonSelf<GameControl>
     //清除游戏状态
     public void ClearGameState()
     {
-        gameSte = GameState.Unload;
+        gameState = GameState.Unload;
         curMap = null;
     }
 
@@ -259,8 +259,8 @@ public class GameControl : SingletonSelf<GameControl>
         // The last row's Level is taken as the highest level, so listData must be non-empty and
         // ordered by level. With 50 levels, selecting past level 50 shows the max-level tip and
         // returns false.
-        int recentLevelID = SingletonClass<DataModuleManager>.Instance.GetDataModule<LevelDataModule>().listData.Count;
-        if (SingletonClass<DataModuleManager>.Instance.GetDataModule<LevelDataModule>().NowSelectLevel + 1> SingletonClass<DataModuleManager>.Instance.GetDataModule<LevelDataModule>().listData[recentLevelID - 1].Data.Level)
+        int levelCount = SingletonClass<DataModuleManager>.Instance.GetDataModule<LevelDataModule>().listData.Count;
+        if (SingletonClass<DataModuleManager>.Instance.GetDataModule<LevelDataModule>().NowSelectLevel + 1> SingletonClass<DataModuleManager>.Instance.GetDataModule<LevelDataModule>().listData[levelCount - 1].Data.Level)
         {
             TipsView.ShowTips(GameConfigSelf.Tips_MaxLevel);
             return false;

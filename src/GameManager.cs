@@ -99,13 +99,13 @@ public class GameManager : SingletonClass<GameManager>
 			isFirstPlayThisTimes = false;
 			return;
 		}
-		var maxLvl_1_51 = LevelDataModule.MaxUnLockLevel;
+		var maxUnlockLevel = LevelDataModule.MaxUnLockLevel;
 		int intervalIndex = 0;
 		// Every level threshold already reached moves to the next interval, so GameTimesInteral
 		// needs one more entry than GameLevelPoints.
 		for (int i = 0; i < GameConfigSelf.GameLevelPoints.Length; i++)
 		{
-			if (maxLvl_1_51 >= GameConfigSelf.GameLevelPoints[i])
+			if (maxUnlockLevel >= GameConfigSelf.GameLevelPoints[i])
 				intervalIndex++;
 		}
 
