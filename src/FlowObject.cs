@@ -146,7 +146,7 @@ public class FlowObject : ObsRigidbody, ICollisionEnter2D, ICollisionExit2D, ITr
         if (curScaleP != ScaleP)
         {
             curScaleP = ScaleP;
-            currentImage.gameObject.transform.DOScale(targetScale, 0.5f);
+            currentImage.transform.DOScale(targetScale, 0.5f);
         }
 
     }

@@ -103,7 +103,7 @@ public class LoadingView : MonoBehaviour
             RefreshLabel();
             yield return null;
         }
-        processText.text = string.Format("100%");
+        processText.text = "100%";
         yield return null;
         //竖屏显示区域放大
         Camera.main.orthographicSize = GameApp.orthographicSize;

@@ -29,12 +29,12 @@ public class MainControl : MonoBehaviour {
         switch (p)
         {
             case Pos.Start://开始
-                monster.transform.localPosition = new Vector3(1, -0.7f, 0);
-                monster.transform.localScale = new Vector3(0.5f, 0.5f, 1);
+                monster.localPosition = new Vector3(1, -0.7f, 0);
+                monster.localScale = new Vector3(0.5f, 0.5f, 1);
                 break;
             case Pos.End://迷宫终点
-                monster.transform.localPosition = new Vector3(0, 0, 0);
-                monster.transform.localScale = new Vector3(0.7f, 0.7f, 1);
+                monster.localPosition = new Vector3(0, 0, 0);
+                monster.localScale = new Vector3(0.7f, 0.7f, 1);
                 break;
         }
         SetMonsterState(true);
@@ -54,7 +54,7 @@ public class MainControl : MonoBehaviour {
     public void ChangeScale()
     {
         // Uses the cached child, so ChangeMonsterPos must have run first.
-        monster.transform.localPosition = new Vector3(0, -0.3f, 0);
-        monster.transform.localScale = new Vector3(0.5f, 0.5f, 1);
+        monster.localPosition = new Vector3(0, -0.3f, 0);
+        monster.localScale = new Vector3(0.5f, 0.5f, 1);
     }
 }

@@ -107,7 +107,6 @@ public class StartView : UIMediator
         isSound = !isSound;
         SetSoundIcon();
         PlayerPrefsTools.SetData("Option_Sound_", isSound);
-        PlayerPrefsTools.SetData("Option_Sound_", isSound);
     }
     /// <summary>
     /// Music and sound effects are always switched together, and the icon follows the same flag.

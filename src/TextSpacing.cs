@@ -23,7 +23,6 @@ public class TextSpacing : BaseMeshEffect
         // The stream holds six vertices per character quad (two triangles), while vh stores four
         // per quad.
         vh.GetUIVertexStream(verlist);
-        int count = vh.currentIndexCount;
         string[] lines = text.text.Split('\n'); //将字符按行进行分割
         //设置结构数组信息
         Line[] lineInfo = new Line[lines.Length]; //创建Line数组

@@ -18,7 +18,7 @@ namespace SuperScrollView
 			mStyle.alignment = TextAnchor.UpperLeft;
 			mStyle.normal.background = null;                    
 			mStyle.fontSize = 25; 
-			mStyle.normal.textColor = new Color(0.0f, 1.0f, 0.0f, 1.0f);   
+			mStyle.normal.textColor = Color.green;   
 		}
 	
 		void Update()

@@ -13,11 +13,6 @@ namespace UnityEngine.UI
             get { return m_Verts.Count; }
         }
 
-        public int currentIndexCount
-        {
-            get { return m_Indices.Count; }
-        }
-
         public void AddVert(UIVertex v)
         {
             m_Verts.Add(v);
